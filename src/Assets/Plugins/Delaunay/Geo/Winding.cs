@@ -1,0 +1,9 @@
+namespace Delaunay.Geo
+{
+    public enum Winding
+    {
+        NONE = 0,
+        CLOCKWISE = 1,
+        COUNTERCLOCKWISE = 2,
+    }
+}

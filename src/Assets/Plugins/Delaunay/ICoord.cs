@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Delaunay
+{
+    public interface ICoord
+    {
+        Vector2 Coord { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Delaunay
+{
+    public enum KruskalType
+    {
+        MINIMUM = 0,
+        MAXIMUM = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Delaunay.Utils
+{
+    public interface IDisposable
+    {
+        void Dispose();
+    }
+}

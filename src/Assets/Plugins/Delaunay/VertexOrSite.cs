@@ -1,0 +1,8 @@
+namespace Delaunay
+{
+    public enum VertexOrSite
+    {
+        VERTEX = 0,
+        SITE = 1,
+    }
+}
