@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using ParserAsset;
 using UnityEngine.SceneManagement;
 using System;
 
@@ -147,7 +146,7 @@ public class UIRoot : SingletonMono<UIRoot> {
             Invoke("OpenSuccess", _time);
         }
     }
-    public void SoloOpen(System.Action success = null, float _time = 0.4f,float funcTime =0.3f)
+    public void SoloOpen(System.Action success, float _time,float funcTime)
     {
         openSuccess = success;
         donghua.CrossFadeColor(startColor, 0f, false, true);

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Spine.Unity;
-using Spine;
-using Event = Spine.Event;//解决命名歧义
 
 public class UISelectPanel : MonoBehaviour
 {

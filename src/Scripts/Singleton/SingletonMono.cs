@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
+public class SingletonMono<T> : MonoBehaviour where T : MonoBehaviour
 {
 	private static object _lock = new object();
 
@@ -13,34 +13,34 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 	{
 		get
 		{
-			if (Singleton<T>.applicationIsQuitting)
+			if (SingletonMono<T>.applicationIsQuitting)
 			{
 				return (T)null;
 			}
-			lock (Singleton<T>._lock)
+			lock (SingletonMono<T>._lock)
 			{
-				if (object.ReferenceEquals(Singleton<T>._instance, null))
+				if (object.ReferenceEquals(SingletonMono<T>._instance, null))
 				{
-					Singleton<T>._instance = (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+					SingletonMono<T>._instance = (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 					if (UnityEngine.Object.FindObjectsOfType(typeof(T)).Length > 1)
 					{
-						return Singleton<T>._instance;
+						return SingletonMono<T>._instance;
 					}
-					if (Singleton<T>._instance == null)
+					if (SingletonMono<T>._instance == null)
 					{
 						GameObject gameObject = new GameObject();
-						Singleton<T>._instance = gameObject.AddComponent<T>();
+						SingletonMono<T>._instance = gameObject.AddComponent<T>();
 						gameObject.name = typeof(T).ToString();
 						UnityEngine.Object.DontDestroyOnLoad(gameObject);
 					}
 				}
-				return Singleton<T>._instance;
+				return SingletonMono<T>._instance;
 			}
 		}
 	}
 
 	protected virtual void OnDestroy()
 	{
-		Singleton<T>.applicationIsQuitting = true;
+		SingletonMono<T>.applicationIsQuitting = true;
 	}
 }
