@@ -33,7 +33,14 @@ static class Program
                     Engine.Frame();
                 continue;
             }
-            Run(words);
+            try
+            {
+                Run(words);
+            }
+            catch (Exception e)
+            {
+                Debug.LogError(e.GetType().Name + ": " + e.Message);//像 Unity 一样：记录下来，游戏继续
+            }
             Engine.Frame();
         }
         Engine.Quit();

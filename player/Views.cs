@@ -382,9 +382,9 @@ static class Views
         TutorialManager_zip tutorial = canvas.AddComponent<TutorialManager_zip>();
         CanvasButtonEvent events = canvas.AddComponent<CanvasButtonEvent>();
         Img(root, "Background");
-        GameObject target = Node("TargetArea", root, 0, 560, 600, 600);
+        GameObject target = Node("TargetArea", root, 0, 770, 600, 600);
         target.transform.localScale = new Vector3(0.5f, 0.5f, 1);
-        Node("RawImage", target.transform, 0, 0, 600, 600).AddComponent<RawImage>().raycastTarget = false;
+        Node("RawImage", target.transform, 0, -420, 600, 600).AddComponent<RawImage>().raycastTarget = false;
         GameObject operate = Node("OperationArea", root, 0, 0, 1080, 1920);
         Node("Limit", operate.transform, 0, -420, 930, 930).AddComponent<RawImage>().color = new Color(1, 1, 1, 0);
         Btn(root, "Button_Remind", 400, -850, events.RemaindFunc, 1015);
