@@ -18,6 +18,7 @@ public class TutorialManager_zip : MonoBehaviour
     {
         
        int isShow = PlayerPrefs.GetInt("isStart",0);
+       totuaril_Image = tutorial.GetComponent<Image>();
 
        if (isShow == 0 && SingletonMono<GameController>.Instance.currentLevel == 1)
        {

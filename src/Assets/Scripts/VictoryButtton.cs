@@ -76,7 +76,7 @@ public class VictoryButtton_zip : MonoBehaviour
 
             UnityCallSDK.Instance.allXmlData.GetXmlData<LanguageData>(ConfigFilesName.Language,3005,ref language);
             string j_text = UnityCallSDK.Instance.isEnglish ? language.english : language.china;
-            SingletonMono<UIRoot>.Instance._showMessage.ShowText("观看视频后本关可多次使用！");
+            SingletonMono<UIRoot>.Instance._showMessage.ShowText(j_text);
        }
    }
    #endregion

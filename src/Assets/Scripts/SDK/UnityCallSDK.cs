@@ -598,10 +598,22 @@ public class UnityCallSDK : MonoBehaviour
 
 	public void RestartInsertADs(Action _success)
 	{
+		_restartSuccess = _success;
+		string[] array = U3dCallSDKReturnString("13");
+		if (array[0] == "1" || array[0] == "3")
+		{
+			U3dCallSDK("13");
+		}
 	}
 
 	public void DoubleRewardADs(Action _success)
 	{
+		_doubleSuccess = _success;
+		string[] array = U3dCallSDKReturnString("56");
+		if (array[0] == "1" || array[0] == "3")
+		{
+			U3dCallSDK("56");
+		}
 	}
 
 	public void SDKCallU3D(string s)

@@ -125,7 +125,7 @@ public class VectoryCheck : MonoBehaviour
         UnityCallSDK.Instance.CanUseRemaind = false;
 
         UnityCallSDK.Instance.OpenBanner();
-
+        OpenFreeCoin();
 
         UnityCallSDK.UnitySendMessage("7", GameController.Instance.currentLevel.ToString(), "game_progress");
     }
@@ -800,7 +800,7 @@ public class VectoryCheck : MonoBehaviour
         if (tempCurr > 360)
         {
             int tempRecord = PlayerPrefs.GetInt("max5", 1);
-            if (tempRecord < tempCurr)
+            if (tempRecord < tempCurr - 360)
             {
                 PlayerPrefs.SetInt("max5", tempCurr - 360);
             }
@@ -810,7 +810,7 @@ public class VectoryCheck : MonoBehaviour
         else if (tempCurr > 270)
         {
             int tempRecord = PlayerPrefs.GetInt("max4", 1);
-            if (tempRecord < tempCurr)
+            if (tempRecord < tempCurr - 270)
             {
                 PlayerPrefs.SetInt("max4", tempCurr - 270);
             }
@@ -820,7 +820,7 @@ public class VectoryCheck : MonoBehaviour
         else if (tempCurr > 180)
         {
             int tempRecord = PlayerPrefs.GetInt("max3", 1);
-            if (tempRecord < tempCurr)
+            if (tempRecord < tempCurr - 180)
             {
                 PlayerPrefs.SetInt("max3", tempCurr - 180);
             }
@@ -830,7 +830,7 @@ public class VectoryCheck : MonoBehaviour
         else if (tempCurr > 90)
         {
             int tempRecord = PlayerPrefs.GetInt("max2", 1);
-            if (tempRecord < tempCurr)
+            if (tempRecord < tempCurr - 90)
             {
                 PlayerPrefs.SetInt("max2", tempCurr - 90);
             }
