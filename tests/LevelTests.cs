@@ -15,7 +15,7 @@ public class LevelTests
         Assert.Contains("      TutorialStep1\n", run.Out);
         Assert.DoesNotContain("Exception", run.Err);
         Assert.Equal("1", run.Pref("isStart"));
-        Assert.DoesNotContain("TutorialStep", run.Out.Substring(run.Out.LastIndexOf("Canvas(Clone)")));
+        Assert.DoesNotContain("TutorialStep", run.LastShow);
     }
 
     [Fact]
@@ -35,5 +35,45 @@ public class LevelTests
         GameController.Instance.currentLevel = 90 + 60;
         check.PassLevelBackReStoreData();
         Assert.Equal(60, PlayerPrefs.GetInt("max2"));
+    }
+}
+
+// Jobs 8 and 9: playing and winning a level.
+public class PlayTests
+{
+    const string Played = "i|xinshou1|1\ni|PlayerFirst|1\ni|isStart|1\n";
+    const string InLevel1 = "wait 4\nclick Button_Start\nwait 3\nclick Button_Play\n";
+
+    [Fact]
+    public void DropsSnapToTheGridAndADropOutsideThePlayCircleGoesBack()
+    {
+        Player run = Player.Run(InLevel1 + "wait 2\nshow\ndrag Square(Clone):3 100 100\nwait 1.5\npos Square(Clone):3\ndrag Square(Clone):3 290 615\npos Square(Clone):3\n", Played);
+        Assert.Contains("LevelTimeText \"00:01\"", run.Out);
+        Assert.EndsWith("420 600\n300 600\n", run.Out);
+        Assert.Contains("play ErrorSound", run.Err);
+        Assert.Contains("play MoveEndSound", run.Err);
+    }
+
+    [Fact]
+    public void WinShowsTheTimeKeepsTheBestTimePaysCoinsAndUnlocksTheNextLevel()
+    {
+        Player run = Player.Run(InLevel1 + "wait 3\ndrag Square(Clone):4 540 600\nshow\nclick Button_Restart\nwait 5\ndrag Square(Clone):4 540 600\nclick Button_Home\nwait 2\nshow\n", Played);
+        Assert.Contains("VictoryTime \"用时：00:02\"", run.Out);
+        Assert.Contains("play VictorySound", run.Err);
+        Assert.Contains("BestTime \"最佳用时：00:02\"", run.Out);
+        Assert.Contains("  SelectPanel\n", run.LastShow);
+        Assert.Equal("2", run.Pref("1"));
+        Assert.Equal("20", run.Pref("Game_Coins"));
+        Assert.Equal("1", run.Pref("lock2"));
+    }
+
+    [Fact]
+    public void NextAfterTheLastLevelOfTheChapterGoesBackToTheWheel()
+    {
+        Player run = Player.Run(InLevel1 + "wait 1\ndrag Diamond(Clone):2 480 660\nclick Button_Next\nwait 2\nshow\n", Played + "i|max1|89\ni|lock90|1\n");
+        string last = run.LastShow;
+        Assert.Contains("WheelProgress \"90/90\"", last);
+        Assert.DoesNotContain("MapObjects", last);
+        Assert.Equal("1", run.Pref("zhangjieLock2"));
     }
 }

@@ -39,6 +39,11 @@ public class Player
         return run;
     }
 
+    // every `show` starts with the kept root Audio (after the first scene's camera)
+    public string[] Shows => ("\n" + Out).Split("\nAudio\n");
+
+    public string LastShow => Shows[Shows.Length - 1];
+
     public string Pref(string key) => Prefs.TryGetValue(key, out string v) ? v : null;
 
     // the wheel item (Wheel1..7) whose number is level, in the last `show`

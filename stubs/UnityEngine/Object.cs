@@ -161,7 +161,7 @@ namespace UnityEngine
         public float volume = 1;
         public bool isPlaying;
         public void Play() => Play(0);
-        public void Play(ulong delay) { isPlaying = true; Debug.Log("play " + name); }
+        public void Play(ulong delay) { isPlaying = true; Debug.Log("play " + name + " volume " + volume); }
     }
 
     public sealed class Rigidbody2D : Component
