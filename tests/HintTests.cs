@@ -3,13 +3,11 @@ using Xunit;
 // Job 10: hints, free after an ad, for 3 coins, or refused; then try again or skip.
 public class HintTests
 {
-    const string Played = "i|xinshou1|1\ni|PlayerFirst|1\ni|isStart|1\n";
-    const string InLevel1 = "wait 4\nclick Button_Start\nwait 3\nclick Button_Play\nwait 1\n";
 
     [Fact]
     public void HintAfterAnAdGlidesThePiecesToTheOutlineAndTryingAgainPutsThemBack()
     {
-        Player run = Player.Run(InLevel1 + "click Button_Remind\nclick Button_HintAd\nwait 3\npos Square(Clone):3\npos Square(Clone):4\nshow\nclick Button_TryContinue\nwait 1\npos Square(Clone):3\npos Square(Clone):4\n", Played);
+        Player run = Player.Run(Player.InLevel1 + "click Button_Remind\nclick Button_HintAd\nwait 3\npos Square(Clone):3\npos Square(Clone):4\nshow\nclick Button_TryContinue\nwait 1\npos Square(Clone):3\npos Square(Clone):4\n", Player.Tutored);
         Assert.Contains("480 540\n600 540\n", run.Out);
         Assert.Contains("TryUI", run.Out);
         Assert.EndsWith("420 600\n660 420\n", run.Out);
@@ -18,7 +16,7 @@ public class HintTests
     [Fact]
     public void HintForThreeCoinsThenSkipWinsWithoutATime()
     {
-        Player run = Player.Run(InLevel1 + "click Button_Remind\nclick Button_HintCoins\nwait 3\nclick Button_Skip\nshow\n", Played + "i|Game_Coins|10\n");
+        Player run = Player.Run(Player.InLevel1 + "click Button_Remind\nclick Button_HintCoins\nwait 3\nclick Button_Skip\nshow\n", Player.Tutored + "i|Game_Coins|10\n");
         Assert.Contains("  Victory\n", run.Out);
         Assert.DoesNotContain("VictoryTime", run.Out);
         Assert.Equal("17", run.Pref("Game_Coins"));
@@ -28,7 +26,7 @@ public class HintTests
     [Fact]
     public void HintWithTooFewCoinsSaysNotEnoughCoins()
     {
-        Player run = Player.Run(InLevel1 + "click Button_Remind\nclick Button_HintCoins\nshow\n", Played + "i|Game_Coins|2\n");
+        Player run = Player.Run(Player.InLevel1 + "click Button_Remind\nclick Button_HintCoins\nshow\n", Player.Tutored + "i|Game_Coins|2\n");
         Assert.Contains("Toast \"金币不足\"", run.Out);
         Assert.Equal("2", run.Pref("Game_Coins"));
     }

@@ -5,13 +5,11 @@ using Xunit;
 // Jobs 8, 9, 13 and 14: playing, winning, the level 1 tutorial, the old level list.
 public class LevelTests
 {
-    const string Played = "i|xinshou1|1\ni|PlayerFirst|1\n";
-    const string InLevel1 = "wait 4\nclick Button_Start\nwait 3\nclick Button_Play\nwait 1\n";
 
     [Fact]
     public void Level1TutorialPagesAndStepsRunOnceAndAreRemembered()
     {
-        Player run = Player.Run(InLevel1 + "show\nclick TutorialStep1\nclick TutorialStep1\nclick TutorialStep1\nclick Button_ReLoad\nwait 1\nclick Button_Step1\nclick Button_Step2\nclick Button_Step3\nclick Button_ReLoad\nwait 1\nshow\n", Played);
+        Player run = Player.Run(Player.InLevel1 + "show\nclick TutorialStep1\nclick TutorialStep1\nclick TutorialStep1\nclick Button_ReLoad\nwait 1\nclick Button_Step1\nclick Button_Step2\nclick Button_Step3\nclick Button_ReLoad\nwait 1\nshow\n", Player.Played);
         Assert.Contains("      TutorialStep1\n", run.Out);
         Assert.DoesNotContain("Exception", run.Err);
         Assert.Equal("1", run.Pref("isStart"));
@@ -41,13 +39,11 @@ public class LevelTests
 // Jobs 8 and 9: playing and winning a level.
 public class PlayTests
 {
-    const string Played = "i|xinshou1|1\ni|PlayerFirst|1\ni|isStart|1\n";
-    const string InLevel1 = "wait 4\nclick Button_Start\nwait 3\nclick Button_Play\n";
 
     [Fact]
     public void DropsSnapToTheGridAndADropOutsideThePlayCircleGoesBack()
     {
-        Player run = Player.Run(InLevel1 + "wait 2\nshow\ndrag Square(Clone):3 100 100\nwait 1.5\npos Square(Clone):3\ndrag Square(Clone):3 290 615\npos Square(Clone):3\n", Played);
+        Player run = Player.Run(Player.InLevel1 + "wait 1\nshow\ndrag Square(Clone):3 100 100\nwait 1.5\npos Square(Clone):3\ndrag Square(Clone):3 290 615\npos Square(Clone):3\n", Player.Tutored);
         Assert.Contains("LevelTimeText \"00:01\"", run.Out);
         Assert.EndsWith("420 600\n300 600\n", run.Out);
         Assert.Contains("play ErrorSound", run.Err);
@@ -57,7 +53,7 @@ public class PlayTests
     [Fact]
     public void WinShowsTheTimeKeepsTheBestTimePaysCoinsAndUnlocksTheNextLevel()
     {
-        Player run = Player.Run(InLevel1 + "wait 3\ndrag Square(Clone):4 540 600\nshow\nclick Button_Restart\nwait 5\ndrag Square(Clone):4 540 600\nclick Button_Home\nwait 2\nshow\n", Played);
+        Player run = Player.Run(Player.InLevel1 + "wait 2\ndrag Square(Clone):4 540 600\nshow\nclick Button_Restart\nwait 5\ndrag Square(Clone):4 540 600\nclick Button_Home\nwait 2\nshow\n", Player.Tutored);
         Assert.Contains("VictoryTime \"用时：00:02\"", run.Out);
         Assert.Contains("play VictorySound", run.Err);
         Assert.Contains("BestTime \"最佳用时：00:02\"", run.Out);
@@ -70,7 +66,7 @@ public class PlayTests
     [Fact]
     public void NextAfterTheLastLevelOfTheChapterGoesBackToTheWheel()
     {
-        Player run = Player.Run(InLevel1 + "wait 1\ndrag Diamond(Clone):2 480 660\nclick Button_Next\nwait 2\nshow\n", Played + "i|max1|89\ni|lock90|1\n");
+        Player run = Player.Run(Player.InLevel1 + "drag Diamond(Clone):2 480 660\nclick Button_Next\nwait 2\nshow\n", Player.Tutored + "i|max1|89\ni|lock90|1\n");
         string last = run.LastShow;
         Assert.Contains("WheelProgress \"90/90\"", last);
         Assert.DoesNotContain("MapObjects", last);

@@ -10,6 +10,12 @@ using Xunit;
 // Runs the built player as a user does: a command script on standard input, its own PlayerPrefs file.
 public class Player
 {
+    // PlayerPrefs of a player who has seen the select guide (and the level 1 tutorial), and the scripts to the wheel and into level 1
+    public const string Played = "i|xinshou1|1\ni|PlayerFirst|1\n";
+    public const string Tutored = Played + "i|isStart|1\n";
+    public const string ToWheel = "wait 4\nclick Button_Start\nwait 3\n";
+    public const string InLevel1 = ToWheel + "click Button_Play\nwait 1\n";
+
     public string Out;
     public string Err;
     public Dictionary<string, string> Prefs = new Dictionary<string, string>();

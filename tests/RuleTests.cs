@@ -6,8 +6,6 @@ using Xunit;
 // The rules that the build's own classes carry (AllXmlData, Util through UIDragCommon, CircleButtonMenu, CoinsController).
 public class RuleTests
 {
-    const string ToWheel = "wait 4\nclick Button_Start\nwait 3\n";
-    const string NoGuide = "i|xinshou1|1\ni|PlayerFirst|1\n";
 
     [Fact]
     public void ConfigRowIsFoundByIdAndAMissingIdLeavesTheDataAsItWas()
@@ -45,7 +43,7 @@ public class RuleTests
     [Fact]
     public void WheelNumbersWrapFrom90To1AroundTheSelectedLevel()
     {
-        Player run = Player.Run(ToWheel + "show\n", NoGuide);
+        Player run = Player.Run(Player.ToWheel + "show\n", Player.Played);
         Assert.Equal("Wheel5", run.WheelItem(1));
         Assert.Equal(new[] { "Wheel2", "Wheel3", "Wheel4", "Wheel6", "Wheel7", "Wheel1" },
             new[] { 88, 89, 90, 2, 3, 4 }.Select(run.WheelItem));
@@ -54,7 +52,7 @@ public class RuleTests
     [Fact]
     public void UnlockingALevelSpendsThirtyCoins()
     {
-        Player run = Player.Run(ToWheel + "click Wheel6\nwait 1\nclick Button_Play\nclick Button_UnlockCoins\nwait 1\n", NoGuide + "i|Game_Coins|100\n");
+        Player run = Player.Run(Player.ToWheel + "click Wheel6\nwait 1\nclick Button_Play\nclick Button_UnlockCoins\nwait 1\n", Player.Played + "i|Game_Coins|100\n");
         Assert.Equal("70", run.Pref("Game_Coins"));
         Assert.Equal("1", run.Pref("lock2"));
     }
@@ -62,7 +60,7 @@ public class RuleTests
     [Fact]
     public void UnlockingALevelWithTooFewCoinsIsRefused()
     {
-        Player run = Player.Run(ToWheel + "click Wheel6\nwait 1\nclick Button_Play\nclick Button_UnlockCoins\nshow\n", NoGuide + "i|Game_Coins|10\n");
+        Player run = Player.Run(Player.ToWheel + "click Wheel6\nwait 1\nclick Button_Play\nclick Button_UnlockCoins\nshow\n", Player.Played + "i|Game_Coins|10\n");
         Assert.Contains("Toast \"金币不足\"", run.Out);
         Assert.Equal("10", run.Pref("Game_Coins"));
         Assert.Null(run.Pref("lock2"));

@@ -3,13 +3,11 @@ using Xunit;
 // Jobs 7, 11 and 14: the level wheel, unlocking levels and chapters, the old level list.
 public class SelectTests
 {
-    const string Played = "i|xinshou1|1\ni|PlayerFirst|1\n";
-    const string ToWheel = "wait 4\nclick Button_Start\nwait 3\n";
 
     [Fact]
     public void WheelShowsDifficultyJumpsToAClickedLevelChangesChapterAndGoesBack()
     {
-        Player run = Player.Run(ToWheel + "show\nclick Wheel1\nwait 1\nshow\nclick Button_Right\nwait 1\nshow\nclick Button_PrevChapter\nwait 1\nclick Button_Back\nwait 1\nshow\n", Played + "i|max1|40\ni|lock41|1\n");
+        Player run = Player.Run(Player.ToWheel + "show\nclick Wheel1\nwait 1\nshow\nclick Button_Right\nwait 1\nshow\nclick Button_PrevChapter\nwait 1\nclick Button_Back\nwait 1\nshow\n", Player.Played + "i|max1|40\ni|lock41|1\n");
         string[] shows = run.Shows;
         Assert.Contains("    DifficultyLight\n", shows[1]);
         Assert.Contains("        Star3\n", shows[1]);
@@ -25,7 +23,7 @@ public class SelectTests
     [Fact]
     public void LockedLevelIsUnlockedByAnAdAndLoads()
     {
-        Player run = Player.Run(ToWheel + "click Wheel6\nwait 1\nclick Button_Play\nshow\nclick Button_UnlockAd\nwait 2\nshow\n", Played);
+        Player run = Player.Run(Player.ToWheel + "click Wheel6\nwait 1\nclick Button_Play\nshow\nclick Button_UnlockAd\nwait 2\nshow\n", Player.Played);
         Assert.Contains("UnlockLevel", run.Out);
         Assert.Equal(6, run.LastShow.Split("Square(Clone)").Length - 1);
         Assert.Equal("1", run.Pref("lock2"));
@@ -34,7 +32,7 @@ public class SelectTests
     [Fact]
     public void LockedChapterIsUnlockedByThreeAds()
     {
-        Player run = Player.Run(ToWheel + "click Button_Right\nwait 1\nclick Button_UnlockChapterAd\nwait 0.1\nclick Button_UnlockChapterAd\nwait 0.1\nshow\nclick Button_UnlockChapterAd\nwait 1\nshow\n", Played);
+        Player run = Player.Run(Player.ToWheel + "click Button_Right\nwait 1\nclick Button_UnlockChapterAd\nwait 0.1\nclick Button_UnlockChapterAd\nwait 0.1\nshow\nclick Button_UnlockChapterAd\nwait 1\nshow\n", Player.Played);
         Assert.Contains("UnlockChapterProgress \"2/3\"", run.Out);
         Assert.DoesNotContain("UnlockChapter", run.LastShow);
         Assert.Equal("1", run.Pref("zhangjieLock2"));
@@ -44,7 +42,7 @@ public class SelectTests
     [Fact]
     public void OldLevelListCellLoadsItsLevel()
     {
-        Player run = Player.Run(ToWheel + "show\nclick Unlock\nwait 1\nshow\n", Played);
+        Player run = Player.Run(Player.ToWheel + "show\nclick Unlock\nwait 1\nshow\n", Player.Played);
         Assert.Contains("Locked \"未解锁\"", run.Out);
         Assert.Equal(4, run.LastShow.Split("Square(Clone)").Length - 1);
     }
