@@ -8,14 +8,13 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double t, ut;
+        internal static double t;
         public static float timeScale = 1;
         public static float deltaTime { get; private set; } = 1f / 60;
         public static float unscaledDeltaTime => 1f / 60;
         public static float time => (float)t;
-        public static float unscaledTime => (float)ut;
         public static int frameCount { get; private set; }
-        internal static void Advance() { deltaTime = timeScale / 60; t += deltaTime; ut += 1.0 / 60; frameCount++; }
+        internal static void Advance() { deltaTime = timeScale / 60; t += deltaTime; frameCount++; }
     }
 
     public enum KeyCode
@@ -73,7 +72,6 @@ namespace UnityEngine
             return null;
         }
         public static T Load<T>(string path) where T : Object => Load(path) as T;
-        public static Object Load(string path, Type type) { var o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
     }
 
     public static class JsonUtility

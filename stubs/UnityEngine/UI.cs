@@ -7,15 +7,6 @@ using UnityEngine.UI;
 
 namespace UnityEngine
 {
-    public sealed class CanvasRenderer
-    {
-        readonly Graphic g;
-        internal CanvasRenderer(Graphic g) => this.g = g;
-        public Color GetColor() => g.cr;
-        public void SetColor(Color c) => g.cr = c;
-        public float GetAlpha() => g.cr.a;
-    }
-
     public static class RectTransformUtility
     {
         public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
@@ -33,7 +24,6 @@ namespace UnityEngine.UI
         internal Color cr = Color.white;
         public Color color = Color.white;
         public bool raycastTarget = true;
-        public CanvasRenderer canvasRenderer => new CanvasRenderer(this);
         public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) => Engine.CrossFade(this, targetColor, duration, ignoreTimeScale, useAlpha);
     }
 
@@ -104,7 +94,6 @@ namespace UnityEngine.EventSystems
     public interface IEventSystemHandler { }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
@@ -112,10 +101,8 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData
     {
-        public enum InputButton { Left, Right, Middle }
         public PointerEventData(EventSystem eventSystem) { }
         public Vector2 position;
         public Camera pressEventCamera;
-        public InputButton button;
     }
 }
