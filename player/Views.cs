@@ -6,7 +6,7 @@ using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-static class Views
+public static class Views
 {
     public static readonly Dictionary<string, GameObject> Pieces = new Dictionary<string, GameObject>();
 
@@ -386,6 +386,7 @@ static class Views
         target.transform.localScale = new Vector3(0.5f, 0.5f, 1);
         Node("RawImage", target.transform, 0, -420, 600, 600).AddComponent<RawImage>().raycastTarget = false;
         GameObject operate = Node("OperationArea", root, 0, 0, 1080, 1920);
+        Img(operate.transform, "PlayCircle", 0, -420);
         Node("Limit", operate.transform, 0, -420, 930, 930).AddComponent<RawImage>().color = new Color(1, 1, 1, 0);
         Btn(root, "Button_Remind", 400, -850, events.RemaindFunc, 1015);
         Btn(root, "Button_ReLoad", 0, -850, events.ReLoadFunc).onClick.AddListener(events.ClickRestartADsInsert);

@@ -9,8 +9,9 @@ public class LevelTests
     [Fact]
     public void Level1TutorialPagesAndStepsRunOnceAndAreRemembered()
     {
-        Player run = Player.Run(Player.InLevel1 + "show\nclick TutorialStep1\nclick TutorialStep1\nclick TutorialStep1\nclick Button_ReLoad\nwait 1\nclick Button_Step1\nclick Button_Step2\nclick Button_Step3\nclick Button_ReLoad\nwait 1\nshow\n", Player.Played);
+        Player run = Player.Run(Player.InLevel1 + "show\npos TutorialStep1\nclick TutorialStep1\nclick TutorialStep1\nclick TutorialStep1\nclick Button_ReLoad\nwait 1\nclick Button_Step1\nclick Button_Step2\nclick Button_Step3\nclick Button_ReLoad\nwait 1\nshow\n", Player.Played);
         Assert.Contains("      TutorialStep1\n", run.Out);
+        Assert.Contains("\n540 560\n", run.Out);
         Assert.DoesNotContain("Exception", run.Err);
         Assert.Equal("1", run.Pref("isStart"));
         Assert.DoesNotContain("TutorialStep", run.LastShow);
@@ -61,6 +62,16 @@ public class PlayTests
         Assert.Equal("2", run.Pref("1"));
         Assert.Equal("20", run.Pref("Game_Coins"));
         Assert.Equal("1", run.Pref("lock2"));
+    }
+
+    [Fact]
+    public void ALevelWithNoLayoutOfItsOwnPlaysThePlaceholderAndTheWheelShowsTheNewRecord()
+    {
+        Player run = Player.Run(Player.InLevel1 + "wait 1\ndrag Square(Clone):4 420 480\nclick Button_Home\nwait 2\nshow\n", Player.Tutored + "i|max1|3\ni|lock4|1\n");
+        Assert.Contains("加载的是 4", run.Err);
+        Assert.DoesNotContain("Exception", run.Err);
+        Assert.Equal("4", run.Pref("max1"));
+        Assert.Contains("WheelProgress \"4/90\"", run.LastShow);
     }
 
     [Fact]

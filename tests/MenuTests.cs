@@ -41,24 +41,24 @@ public class MenuTests
     [Fact]
     public void FaqToggleOpensAndClosesItsAnswer()
     {
-        UI_Control faq = new GameObject("Faq").AddComponent<UI_Control>();
-        Toggle toggle = new GameObject("Toggle1").AddComponent<Toggle>();
-        GameObject answer = new GameObject("Answer1");
-        answer.transform.localScale = new Vector3(1, 0, 1);
-        faq.Toggles = new List<GameObject> { toggle.gameObject };
-        faq.Btns = new List<GameObject> { answer };
+        Views.RegisterAll();
+        GameObject shelf = new GameObject("Shelf");
+        shelf.SetActive(false);// the Canvas as the game instantiates it, its scripts not started
+        GameObject canvas = Object.Instantiate(Resources.Load<GameObject>("Canvas"), shelf.transform);
+        Transform faq = canvas.GetComponent<UIRoot>().mainPanel._about.transform.GetChild(5);
+        Toggle toggle = faq.GetChild(4).GetComponent<Toggle>();
+        Transform answer = faq.GetChild(5);
+        Assert.Equal("Answer3", answer.name);
         toggle.isOn = true;
-        faq.ToggleOne();
         for (int i = 0; i < 31; i++)
             Engine.Frame();
-        Assert.Equal(1, answer.transform.localScale.y);
-        Assert.Equal(new Vector2(0, 120), answer.GetComponent<RectTransform>().sizeDelta);
+        Assert.Equal(1, answer.localScale.y);
+        Assert.Equal(new Vector2(0, 80), answer.GetComponent<RectTransform>().sizeDelta);
         toggle.isOn = false;
-        faq.ToggleOne();
         for (int i = 0; i < 31; i++)
             Engine.Frame();
-        Assert.Equal(0, answer.transform.localScale.y);
-        Object.DestroyImmediate(faq.gameObject);
+        Assert.Equal(0, answer.localScale.y);
+        Object.DestroyImmediate(shelf);
     }
 
     [Fact]

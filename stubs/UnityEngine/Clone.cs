@@ -136,6 +136,7 @@ namespace UnityEngine
             {
                 var v = f.GetValue(t);
                 if (v is Object || v != null && v.GetType().IsDefined(typeof(CompilerGeneratedAttribute))) f.SetValue(c, Target(v, map));
+                else if (v is Delegate d) f.SetValue(c, Relink(d, map));
             }
             return c;
         }

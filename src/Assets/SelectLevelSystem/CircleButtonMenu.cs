@@ -74,6 +74,8 @@ public class CircleButtonMenu : MonoBehaviour
 
     public void UpdateNumByItem(SelectLevelItem item)
     {
+        int zhangjie = UnityCallSDK.Instance._zhangJie;
+        currentText.text = PlayerPrefs.GetInt("max" + zhangjie, 0) + "/90";
         if (item.gameObject == SelectedItem && item._currentLevel == hisID)
             return;
         SelectedItem = item.gameObject;
@@ -83,8 +85,6 @@ public class CircleButtonMenu : MonoBehaviour
         {
             items[i]._currentLevel = Wrap(hisID + Mathf.RoundToInt((ItemAngle(i) - selAngle) / step));
         }
-        int zhangjie = UnityCallSDK.Instance._zhangJie;
-        currentText.text = PlayerPrefs.GetInt("max" + zhangjie, 0) + "/90";
 
         //选中关卡的锁和难度
         LevelStateData data = new LevelStateData();
