@@ -62,6 +62,8 @@ public class PlayTests
         Assert.Equal("2", run.Pref("1"));
         Assert.Equal("20", run.Pref("Game_Coins"));
         Assert.Equal("1", run.Pref("lock2"));
+        Assert.Equal("1", run.Pref("max1"));
+        Assert.Contains("WheelProgress \"1/90\"", run.LastShow);
     }
 
     [Fact]

@@ -50,11 +50,13 @@ public class RuleTests
     }
 
     [Fact]
-    public void UnlockingALevelSpendsThirtyCoins()
+    public void UnlockingALevelSpendsThirtyCoinsAndClosesTheOffer()
     {
-        Player run = Player.Run(Player.ToWheel + "click Wheel6\nwait 1\nclick Button_Play\nclick Button_UnlockCoins\nwait 1\n", Player.Played + "i|Game_Coins|100\n");
+        Player run = Player.Run(Player.ToWheel + "click Wheel6\nwait 1\nclick Button_Play\nclick Button_UnlockCoins\nwait 1\nclick Button_Back2Main\nwait 2\nshow\n", Player.Played + "i|Game_Coins|100\n");
         Assert.Equal("70", run.Pref("Game_Coins"));
         Assert.Equal("1", run.Pref("lock2"));
+        Assert.Contains("  SelectPanel\n", run.LastShow);
+        Assert.DoesNotContain("UnlockLevel", run.LastShow);
     }
 
     [Fact]

@@ -181,7 +181,7 @@ public class UISelectPanel : MonoBehaviour
         SingletonMono<UIRoot>.Instance.suoluo.gameObject.SetActive(true);
         SingletonMono<UIRoot>.Instance.selectPanel._lockImage.gameObject.SetActive(false);
         SingletonMono<UIRoot>.Instance.SetNanduColor(_data.levelData.state - 1);
-
+        _解锁关卡.SetActive(false);
 
     }
 

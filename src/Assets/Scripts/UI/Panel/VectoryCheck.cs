@@ -799,7 +799,7 @@ public class VectoryCheck : MonoBehaviour
 
         if (tempCurr > 360)
         {
-            int tempRecord = PlayerPrefs.GetInt("max5", 1);
+            int tempRecord = PlayerPrefs.GetInt("max5", 0);
             if (tempRecord < tempCurr - 360)
             {
                 PlayerPrefs.SetInt("max5", tempCurr - 360);
@@ -809,7 +809,7 @@ public class VectoryCheck : MonoBehaviour
         }
         else if (tempCurr > 270)
         {
-            int tempRecord = PlayerPrefs.GetInt("max4", 1);
+            int tempRecord = PlayerPrefs.GetInt("max4", 0);
             if (tempRecord < tempCurr - 270)
             {
                 PlayerPrefs.SetInt("max4", tempCurr - 270);
@@ -819,7 +819,7 @@ public class VectoryCheck : MonoBehaviour
         }
         else if (tempCurr > 180)
         {
-            int tempRecord = PlayerPrefs.GetInt("max3", 1);
+            int tempRecord = PlayerPrefs.GetInt("max3", 0);
             if (tempRecord < tempCurr - 180)
             {
                 PlayerPrefs.SetInt("max3", tempCurr - 180);
@@ -829,7 +829,7 @@ public class VectoryCheck : MonoBehaviour
         }
         else if (tempCurr > 90)
         {
-            int tempRecord = PlayerPrefs.GetInt("max2", 1);
+            int tempRecord = PlayerPrefs.GetInt("max2", 0);
             if (tempRecord < tempCurr - 90)
             {
                 PlayerPrefs.SetInt("max2", tempCurr - 90);
@@ -840,7 +840,7 @@ public class VectoryCheck : MonoBehaviour
         }
         else
         {
-            int tempRecord = PlayerPrefs.GetInt("max1", 1);
+            int tempRecord = PlayerPrefs.GetInt("max1", 0);
             if (tempRecord < tempCurr)
             {
                 PlayerPrefs.SetInt("max1", tempCurr);
