@@ -27,14 +27,14 @@ static class Program
             string[] words = (hash < 0 ? line : line.Substring(0, hash)).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0)
                 continue;
-            if (words[0] == "wait")
-            {
-                for (int i = (int)Math.Round(float.Parse(words[1]) * 60); i > 0 && !Application.isQuitRequested; i--)
-                    Engine.Frame();
-                continue;
-            }
             try
             {
+                if (words[0] == "wait")
+                {
+                    for (int i = (int)Math.Round(float.Parse(words[1]) * 60); i > 0 && !Application.isQuitRequested; i--)
+                        Engine.Frame();
+                    continue;
+                }
                 Run(words);
             }
             catch (Exception e)

@@ -67,6 +67,13 @@ public class PlayTests
     }
 
     [Fact]
+    public void ASolutionWhosePiecesMeetAtTheAreasOriginWins()
+    {
+        Player run = Player.Run(Player.InLevel1 + "wait 1\ndrag Square(Clone):3 480 900\ndrag Square(Clone):4 600 900\nshow\n", Player.Tutored);
+        Assert.Contains("VictoryTime", run.Out);
+    }
+
+    [Fact]
     public void ALevelWithNoLayoutOfItsOwnPlaysThePlaceholderAndTheWheelShowsTheNewRecord()
     {
         Player run = Player.Run(Player.InLevel1 + "wait 1\ndrag Square(Clone):4 420 480\nclick Button_Home\nwait 2\nshow\n", Player.Tutored + "i|max1|3\ni|lock4|1\n");

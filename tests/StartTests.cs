@@ -6,12 +6,13 @@ public class StartTests
     [Fact]
     public void StartShowsTheHealthNoticeThenFadesIntoTheMainMenuAndGives200Coins()
     {
-        Player run = Player.Run("wait 1\nshow\nwait 3\nshow\n");
+        Player run = Player.Run("wait 1\nshow\nwait\nwait 3\nshow\n");
         Assert.Contains("    HealthJK \"抵制不良游戏", run.Out);
         string menu = run.LastShow;
         Assert.DoesNotContain("HealthPage", menu);
         Assert.Contains("  MainPanel\n", menu);
         Assert.Contains("ABCDE  收到消息：801|1", run.Err);
+        Assert.Contains("IndexOutOfRangeException", run.Err);
         Assert.Equal("200", run.Pref("Game_Coins"));
     }
 

@@ -86,7 +86,8 @@ public class SliderController : MonoBehaviour {
         if (CurrBg != LevelTarget)
         {
             BgImageList[CurrBg].DOFade(0,0.2f);
-            BgImageList[LevelTarget].DOFade(1,0.2f).OnComplete(() => { CurrBg = LevelTarget;  });
+            BgImageList[LevelTarget].DOFade(1,0.2f);
+            CurrBg = LevelTarget;
         }
     }
 
@@ -129,26 +130,31 @@ public class SliderController : MonoBehaviour {
     /// </summary>
     public void OnPointerUp()
     {
-        if (m_Scrollbar.value <= 0.125f)
+        if (m_Scrollbar.value <= 0.1f)
         {
             mTargetValue = 0f;
         }
-        else if (m_Scrollbar.value <= 0.375f)
+        else if (m_Scrollbar.value <= 0.3f)
         {
-            mTargetValue = 0.25f;
+            mTargetValue = 0.2f;
         }
-        else if (m_Scrollbar.value <= 0.625f)
+        else if (m_Scrollbar.value <= 0.5f)
         {
-            mTargetValue = 0.5f;
+            mTargetValue = 0.4f;
         }
-        else if (m_Scrollbar.value <= 0.875f)
+        else if (m_Scrollbar.value <= 0.7f)
         {
-            mTargetValue = 0.75f;
+            mTargetValue = 0.6f;
+        }
+        else if (m_Scrollbar.value <= 0.9f)
+        {
+            mTargetValue = 0.8f;
         }
         else
         {
             mTargetValue = 1f;
         }
+        level = Mathf.RoundToInt(mTargetValue * 5);
 
         mNeedMove = true;
         mMoveSpeed = 0;

@@ -21,7 +21,7 @@ public class LevelTest : MonoBehaviour {
         {
             lastTime = Time.time;
             Fps = number;
-            number = 0;
+            number = 1;
             leve.text = Fps.ToString();
         }
         else

@@ -131,10 +131,10 @@ public class UIDragCommon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 
         if (width % 2 == 1)
         {
-            xVector = Util.YFloat2Int(x / 60);
+            xVector = Util.YFloat2Int((x - xOffset) / 60);
         }
         else {
-            xVector = Util.Float2Int(x / 60);
+            xVector = Util.Float2Int((x - xOffset) / 60);
         }
 
         int yVector = Util.YFloat2Int((y - (float)yOffset) / 60);
@@ -158,8 +158,8 @@ public class UIDragCommon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
     //判断是否在区域内
     private bool MoveAreaLimit()
     {
-        float w = width / 2;
-        float h = height / 2;
+        float w = width / 2f;
+        float h = height / 2f;
         Vector3 p1 = new Vector3(0f, -420f, 0f);
         Vector3 p2 = new Vector3(0f, -420f, 0f);
         Vector3 p3 = new Vector3(0f, -420f, 0f);

@@ -14,7 +14,7 @@ public class OpenBanner : MonoBehaviour
 		bool flag = PlayerPrefs.GetInt("hasDisplayRate", 0) == 0;
 		if (num == 9 && flag)
 		{
-			PlayerPrefs.GetInt("hasDisplayRate", 1);
+			PlayerPrefs.SetInt("hasDisplayRate", 1);
 		}
 		else
 		{

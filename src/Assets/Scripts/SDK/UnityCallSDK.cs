@@ -228,7 +228,7 @@ public class UnityCallSDK : MonoBehaviour
 			{
 				SDKCallU3D("52|0");
 			}
-			if (Input.GetKeyDown(KeyCode.Keypad3))
+			if (Input.GetKeyDown(KeyCode.Alpha3))
 			{
 				SDKCallU3D("53|0");
 			}
@@ -530,10 +530,10 @@ public class UnityCallSDK : MonoBehaviour
 			return;
 		}
 		remindSuccess = _success;
-		SingletonMono<UIRoot>.Instance.loading_new.SetActive(value: true);
 		string[] array = U3dCallSDKReturnString(ADsID.InsertAD_03);
 		if (array[0] == "1" || array[0] == "3")
 		{
+			SingletonMono<UIRoot>.Instance.loading_new.SetActive(value: true);
 			U3dCallSDK(ADsID.InsertAD_03);
 		}
 	}
@@ -693,13 +693,22 @@ public class UnityCallSDK : MonoBehaviour
 			SingletonMono<UIRoot>.Instance.loading_new.SetActive(value: false);
 			break;
 		case "13":
-			_restartSuccess();
+			if (_restartSuccess != null)
+			{
+				_restartSuccess();
+			}
 			break;
 		case "55":
-			_freeCoinSuccess();
+			if (_freeCoinSuccess != null)
+			{
+				_freeCoinSuccess();
+			}
 			break;
 		case "56":
-			_doubleSuccess();
+			if (_doubleSuccess != null)
+			{
+				_doubleSuccess();
+			}
 			break;
 		}
 	}

@@ -21,7 +21,7 @@ public class XialaController : MonoBehaviour {
         groupButton.localPosition = groupButton.localPosition + distance;
         GetComponent<Button>().onClick.AddListener(ButtonEvent);
     }
-    void OnDestory()
+    void OnDestroy()
     {
         GetComponent<Button>().onClick.RemoveAllListeners();
     }

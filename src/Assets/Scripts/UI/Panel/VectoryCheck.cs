@@ -170,7 +170,7 @@ public class VectoryCheck : MonoBehaviour
 
                 tempTargetCheck = targetVertexList.Find(p => Vector3.Distance(p, sqareVertexlist[j]) < 9);
 
-                if (tempTargetCheck != Vector3.zero)
+                if (targetVertexList.Exists(p => Vector3.Distance(p, sqareVertexlist[j]) < 9))
                 {
                     Debug.Log("删除了一个顶点");
                     targetVertexList.Remove(tempTargetCheck);
@@ -385,7 +385,7 @@ public class VectoryCheck : MonoBehaviour
             {
                 Vector3 tempTargetCheck = Vector3.one;
                 tempTargetCheck = operateVertexList.Find(p => Vector3.Distance(p, sqareVertexlist[j]) < 9.0f);
-                if (tempTargetCheck != Vector3.zero)
+                if (operateVertexList.Exists(p => Vector3.Distance(p, sqareVertexlist[j]) < 9.0f))
                 {
                     operateVertexList.Remove(tempTargetCheck);
                 }
