@@ -138,21 +138,21 @@ public class UIRoot : SingletonMono<UIRoot> {
     #region 通用过场动画
     public void SoloOpen(System.Action success = null,float _time = 0.4f)
     {
-        openSuccess = success ?? openSuccess;
         donghua.CrossFadeColor(startColor, 0f, false, true);
         donghua.CrossFadeColor(endColor, _time, false, true);
         if (success != null)
         {
+            openSuccess = success;
             Invoke("OpenSuccess", _time);
         }
     }
     public void SoloOpen(System.Action success, float _time,float funcTime)
     {
-        openSuccess = success ?? openSuccess;
         donghua.CrossFadeColor(startColor, 0f, false, true);
         donghua.CrossFadeColor(endColor, _time, false, true);
         if (success != null)
         {
+            openSuccess = success;
             Invoke("OpenSuccess", funcTime);
         }
     }
@@ -177,11 +177,11 @@ public class UIRoot : SingletonMono<UIRoot> {
 
     public void StartGameOpen(System.Action success = null, float _time = 0.4f)
     {
-        openSuccess = success ?? openSuccess;
         donghua.CrossFadeColor(new Color(0.5f, 0.5f, 0.5f, 1f), 0f, false, true);
         donghua.CrossFadeColor(endColor, _time, false, true);
         if (success != null)
         {
+            openSuccess = success;
             Invoke("OpenSuccess", _time);
         }
     }
