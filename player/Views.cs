@@ -229,7 +229,7 @@ public static class Views
         GameObject victory = Img(root, "Victory", active: false).gameObject;
         ui.vectoryObj = victory;
         OpenBanner banner = victory.AddComponent<OpenBanner>();
-        VictoryButtton_zip victoryButtons = victory.AddComponent<VictoryButtton_zip>();
+        VictoryButtton victoryButtons = victory.AddComponent<VictoryButtton>();
         CanvasButtonEvent victoryEvents = victory.AddComponent<CanvasButtonEvent>();
         Label(victory.transform, "VictoryTitle", 1028, 0, 500);
         ui.vectoryTime = Txt(victory.transform, "VictoryTime", "", 0, 300);
@@ -379,7 +379,7 @@ public static class Views
     {
         GameObject canvas = Node("Canvas_model", null, 540, 960, 1080, 1920);
         Transform root = canvas.transform;
-        TutorialManager_zip tutorial = canvas.AddComponent<TutorialManager_zip>();
+        TutorialManager tutorial = canvas.AddComponent<TutorialManager>();
         CanvasButtonEvent events = canvas.AddComponent<CanvasButtonEvent>();
         Img(root, "Background");
         GameObject target = Node("TargetArea", root, 0, 770, 600, 600);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class TutorialManager_zip : MonoBehaviour
+public class TutorialManager : MonoBehaviour
 {
     
     public GameObject tutorial;

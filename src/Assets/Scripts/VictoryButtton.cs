@@ -3,7 +3,7 @@ using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class VictoryButtton_zip : MonoBehaviour
+public class VictoryButtton : MonoBehaviour
 {
     VectoryCheck _check;
 
