@@ -137,7 +137,7 @@ public class UIDragCommon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
             xVector = Util.Float2Int((x - xOffset) / 60);
         }
 
-        int yVector = Util.YFloat2Int((y - (float)yOffset) / 60);
+        int yVector = Util.YFloat2Int((y - yOffset) / 60);
 
         x = 60 * xVector + xOffset;
         y = 60 * yVector + yOffset;

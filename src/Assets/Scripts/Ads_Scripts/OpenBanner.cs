@@ -10,17 +10,17 @@ public class OpenBanner : MonoBehaviour
 	private void OnEnable()
 	{
 		UnityCallSDK.Instance.OpenBanner();
-		int num = PlayerPrefs.GetInt("hasPass", 0);
-		bool flag = PlayerPrefs.GetInt("hasDisplayRate", 0) == 0;
-		if (num == 9 && flag)
+		int passCount = PlayerPrefs.GetInt("hasPass", 0);
+		bool notRated = PlayerPrefs.GetInt("hasDisplayRate", 0) == 0;
+		if (passCount == 9 && notRated)
 		{
 			PlayerPrefs.SetInt("hasDisplayRate", 1);
 		}
 		else
 		{
-			SingletonMono<UIRoot>.Instance._rateUs.SetActive(value: false);
+			SingletonMono<UIRoot>.Instance._rateUs.SetActive(false);
 		}
-		PlayerPrefs.SetInt("hasPass", num + 1);
+		PlayerPrefs.SetInt("hasPass", passCount + 1);
 	}
 
 	public void CloseBannerFunc()
@@ -29,8 +29,8 @@ public class OpenBanner : MonoBehaviour
 
 	public void VectoryInsertADs()
 	{
-		int num = UnityEngine.Random.Range(1, 100);
-		if (num <= 50)
+		int chance = UnityEngine.Random.Range(1, 100);
+		if (chance <= 50)
 		{
 			PlayerPrefs.SetInt("InsertNum", PlayerPrefs.GetInt("InsertNum", 0) + 1);
 			UnityCallSDK.Instance.InsertAD_02();
@@ -55,7 +55,7 @@ public class OpenBanner : MonoBehaviour
 		PlayerPrefs.SetInt("Game_Coins", PlayerPrefs.GetInt("Game_Coins", 0) + 10);
 		LanguageData data = new LanguageData();
 		UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, 3011, ref data);
-		string text = (UnityCallSDK.Instance.isEnglish ? data.english : data.china);
+		string text = UnityCallSDK.Instance.isEnglish ? data.english : data.china;
 		SingletonMono<UIRoot>.Instance._showMessage.ShowText(text);
 	}
 }

@@ -138,7 +138,7 @@ public class UnityCallSDK : MonoBehaviour
 		if (maxLevel >= 1)
 		{
 			int level = (SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.SelectedItem.GetComponent<SelectLevelItem>()._currentLevel + 15) % 90;
-			level = ((level != 0) ? level : 90);
+			level = (level != 0) ? level : 90;
 			SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.SelectedItem.GetComponent<SelectLevelItem>()._currentLevel = level;
 			SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.hisID = 0;
 			SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.UpdateNumByItem(SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.SelectedItem.GetComponent<SelectLevelItem>());
@@ -171,12 +171,12 @@ public class UnityCallSDK : MonoBehaviour
 		Debug.Log("UnityCallSDK-----Awake");
 		if (Instance != null && Instance != this)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 			return;
 		}
 		Application.targetFrameRate = 60;
 		Instance = this;
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		UnityEngine.Object.DontDestroyOnLoad(gameObject);
 		StartCoroutine("InitXml");
 		for (int i = 0; i < 90; i++)
 		{
@@ -299,13 +299,13 @@ public class UnityCallSDK : MonoBehaviour
 		if (totalTime > 0 && totalTime % remindTimeDelta == 0 && _isRemaind)
 		{
 			_isRemaind = false;
-			GameObject gameObject = GameObject.Find("Button_Remind");
-			if (gameObject != null)
+			GameObject remindButton = GameObject.Find("Button_Remind");
+			if (remindButton != null)
 			{
 				Debug.Log("提醒一次 提示按钮");
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(SingletonMono<UIRoot>.Instance._remaindEffect);
-				gameObject2.transform.SetParent(gameObject.transform);
-				gameObject2.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
+				GameObject effect = UnityEngine.Object.Instantiate(SingletonMono<UIRoot>.Instance._remaindEffect);
+				effect.transform.SetParent(remindButton.transform);
+				effect.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
 			}
 		}
 		else if (totalTime % remindTimeDelta != 0)
@@ -332,27 +332,27 @@ public class UnityCallSDK : MonoBehaviour
 					text = text + obj[i] + ",";
 				}
 			}
-			if ((object)U3dPlugin == null)
+			if (U3dPlugin == null)
 			{
-				U3dPlugin = new AndroidJavaClass("com.xstargame.sdk.U3dPlugin");
+				U3dPlugin = new AndroidJavaClass(SDK_JAVA_CLASS);
 			}
-			if ((object)U3dPlugin == null)
+			if (U3dPlugin == null)
 			{
 				Debug.Log("not find java classcom.xstargame.sdk.U3dPlugin");
 				return;
 			}
-			string text2 = "strNull";
-			string text3 = "strNull";
+			string arg1 = "strNull";
+			string arg2 = "strNull";
 			if (obj != null && obj.Length == 1)
 			{
-				text2 = obj[0].ToString();
+				arg1 = obj[0].ToString();
 			}
 			else if (obj != null && obj.Length == 2)
 			{
-				text2 = obj[0].ToString();
-				text3 = obj[1].ToString();
+				arg1 = obj[0].ToString();
+				arg2 = obj[1].ToString();
 			}
-			U3dPlugin.CallStatic("U3dCallIOS", funcName, text2, text3);
+			U3dPlugin.CallStatic("U3dCallIOS", funcName, arg1, arg2);
 		}
 		catch (Exception ex)
 		{
@@ -374,22 +374,22 @@ public class UnityCallSDK : MonoBehaviour
 		try
 		{
 			Debug.Log("abc 查询状态： " + funcName);
-			if ((object)U3dPlugin == null)
+			if (U3dPlugin == null)
 			{
-				U3dPlugin = new AndroidJavaClass("com.xstargame.sdk.U3dPlugin");
+				U3dPlugin = new AndroidJavaClass(SDK_JAVA_CLASS);
 			}
-			string text = "strNull";
-			string text2 = "strNull";
+			string arg1 = "strNull";
+			string arg2 = "strNull";
 			if (obj != null && obj.Length == 1)
 			{
-				text = obj[0].ToString();
+				arg1 = obj[0].ToString();
 			}
 			else if (obj != null && obj.Length == 2)
 			{
-				text = obj[0].ToString();
-				text2 = obj[1].ToString();
+				arg1 = obj[0].ToString();
+				arg2 = obj[1].ToString();
 			}
-			return U3dPlugin.CallStatic<string>("U3dCallIOSBackString", funcName, text, text2).Split(',');
+			return U3dPlugin.CallStatic<string>("U3dCallIOSBackString", funcName, arg1, arg2).Split(',');
 		}
 		catch (Exception)
 		{
@@ -403,22 +403,22 @@ public class UnityCallSDK : MonoBehaviour
 		try
 		{
 			Debug.Log("abc 查询状态： " + _id);
-			if ((object)U3dPlugin == null)
+			if (U3dPlugin == null)
 			{
-				U3dPlugin = new AndroidJavaClass("com.xstargame.sdk.U3dPlugin");
+				U3dPlugin = new AndroidJavaClass(SDK_JAVA_CLASS);
 			}
-			string text = "strNull";
-			string text2 = "strNull";
+			string arg1 = "strNull";
+			string arg2 = "strNull";
 			if (obj != null && obj.Length == 1)
 			{
-				text = obj[0].ToString();
+				arg1 = obj[0].ToString();
 			}
 			else if (obj != null && obj.Length == 2)
 			{
-				text = obj[0].ToString();
-				text2 = obj[1].ToString();
+				arg1 = obj[0].ToString();
+				arg2 = obj[1].ToString();
 			}
-			return U3dPlugin.CallStatic<string>("U3dCallIOSBackString", _id, text, text2).Split(',');
+			return U3dPlugin.CallStatic<string>("U3dCallIOSBackString", _id, arg1, arg2).Split(',');
 		}
 		catch (Exception)
 		{
@@ -439,32 +439,32 @@ public class UnityCallSDK : MonoBehaviour
 		}
 		try
 		{
-			string[] array = new string[2]
+			string[] args = new string[2]
 			{
 				string.Empty,
 				string.Empty
 			};
-			if ((object)U3dPlugin == null)
+			if (U3dPlugin == null)
 			{
-				U3dPlugin = new AndroidJavaClass("com.xstargame.sdk.U3dPlugin");
+				U3dPlugin = new AndroidJavaClass(SDK_JAVA_CLASS);
 			}
-			if ((object)U3dPlugin == null)
+			if (U3dPlugin == null)
 			{
 				Debug.Log("not find java classcom.xstargame.sdk.U3dPlugin");
 				return;
 			}
-			string text = "strNull";
-			string text2 = "strNull";
-			if (array != null && array.Length == 1)
+			string arg1 = "strNull";
+			string arg2 = "strNull";
+			if (args != null && args.Length == 1)
 			{
-				text = array[0].ToString();
+				arg1 = args[0].ToString();
 			}
-			else if (array != null && array.Length == 2)
+			else if (args != null && args.Length == 2)
 			{
-				text = array[0].ToString();
-				text2 = array[1].ToString();
+				arg1 = args[0].ToString();
+				arg2 = args[1].ToString();
 			}
-			U3dPlugin.CallStatic<string>("getAndRe", _id, text, text2);
+			U3dPlugin.CallStatic<string>("getAndRe", _id, arg1, arg2);
 		}
 		catch (Exception)
 		{
@@ -530,10 +530,10 @@ public class UnityCallSDK : MonoBehaviour
 			return;
 		}
 		remindSuccess = _success;
-		string[] array = U3dCallSDKReturnString(ADsID.InsertAD_03);
-		if (array[0] == "1" || array[0] == "3")
+		string[] state = U3dCallSDKReturnString(ADsID.InsertAD_03);
+		if (state[0] == "1" || state[0] == "3")
 		{
-			SingletonMono<UIRoot>.Instance.loading_new.SetActive(value: true);
+			SingletonMono<UIRoot>.Instance.loading_new.SetActive(true);
 			U3dCallSDK(ADsID.InsertAD_03);
 		}
 	}
@@ -560,8 +560,8 @@ public class UnityCallSDK : MonoBehaviour
 
 	public void KaiPing()
 	{
-		string[] array = U3dCallSDKReturnString("103");
-		if (array[0] == "1" || array[0] == "3")
+		string[] state = U3dCallSDKReturnString("103");
+		if (state[0] == "1" || state[0] == "3")
 		{
 			U3dCallSDK("103");
 		}
@@ -569,8 +569,8 @@ public class UnityCallSDK : MonoBehaviour
 
 	public void InformationBoard()
 	{
-		string[] array = U3dCallSDKReturnString("132");
-		if (array[0] == "1" || array[0] == "3")
+		string[] state = U3dCallSDKReturnString("132");
+		if (state[0] == "1" || state[0] == "3")
 		{
 			U3dCallSDK("132");
 		}
@@ -579,8 +579,8 @@ public class UnityCallSDK : MonoBehaviour
 	public void JiesuoGuanqia(Action _success)
 	{
 		guanqiaSuccess = _success;
-		string[] array = U3dCallSDKReturnString(ADsID.JiesuoGuanqia);
-		if (array[0] == "1" || array[0] == "3")
+		string[] state = U3dCallSDKReturnString(ADsID.JiesuoGuanqia);
+		if (state[0] == "1" || state[0] == "3")
 		{
 			U3dCallSDK(ADsID.JiesuoGuanqia);
 		}
@@ -589,8 +589,8 @@ public class UnityCallSDK : MonoBehaviour
 	public void FreeCoinsADs(Action _success)
 	{
 		_freeCoinSuccess = _success;
-		string[] array = U3dCallSDKReturnString("55");
-		if (array[0] == "1" || array[0] == "3")
+		string[] state = U3dCallSDKReturnString("55");
+		if (state[0] == "1" || state[0] == "3")
 		{
 			U3dCallSDK("55");
 		}
@@ -599,8 +599,8 @@ public class UnityCallSDK : MonoBehaviour
 	public void RestartInsertADs(Action _success)
 	{
 		_restartSuccess = _success;
-		string[] array = U3dCallSDKReturnString("13");
-		if (array[0] == "1" || array[0] == "3")
+		string[] state = U3dCallSDKReturnString("13");
+		if (state[0] == "1" || state[0] == "3")
 		{
 			U3dCallSDK("13");
 		}
@@ -609,8 +609,8 @@ public class UnityCallSDK : MonoBehaviour
 	public void DoubleRewardADs(Action _success)
 	{
 		_doubleSuccess = _success;
-		string[] array = U3dCallSDKReturnString("56");
-		if (array[0] == "1" || array[0] == "3")
+		string[] state = U3dCallSDKReturnString("56");
+		if (state[0] == "1" || state[0] == "3")
 		{
 			U3dCallSDK("56");
 		}
@@ -623,10 +623,8 @@ public class UnityCallSDK : MonoBehaviour
 		{
 			return;
 		}
-		string[] array = s.Split('|');
-		string text = string.Empty;
-		text = ((array.Length != 2) ? string.Empty : array[1]);
-		switch (array[0])
+		string[] parts = s.Split('|');
+		switch (parts[0])
 		{
 		case "801":
 		case "802":
@@ -646,7 +644,7 @@ public class UnityCallSDK : MonoBehaviour
 		case "1":
 			if (!isReturnBack)
 			{
-				SingletonMono<UIRoot>.Instance.buySuccess.SetActive(value: true);
+				SingletonMono<UIRoot>.Instance.buySuccess.SetActive(true);
 			}
 			PlayerPrefs.SetInt("removeADs", 1);
 			removeADs = true;
@@ -656,11 +654,11 @@ public class UnityCallSDK : MonoBehaviour
 			isLoading = false;
 			break;
 		case "114":
-			SingletonMono<UIRoot>.Instance._ADBreak.SetActive(value: false);
+			SingletonMono<UIRoot>.Instance._ADBreak.SetActive(false);
 			break;
 		case "51":
-			SingletonMono<UIRoot>.Instance.loading_new.SetActive(value: false);
-			SingletonMono<UIRoot>.Instance.UI_Remaind.SetActive(value: false);
+			SingletonMono<UIRoot>.Instance.loading_new.SetActive(false);
+			SingletonMono<UIRoot>.Instance.UI_Remaind.SetActive(false);
 			VectoryCheck.instance.RemindSuccess();
 			VectoryCheck.instance.canFreeUseRemaind = true;
 			SingletonMono<UIRoot>.Instance._showMessage.ShowText("观看视频后本关可多次使用！");
@@ -669,8 +667,8 @@ public class UnityCallSDK : MonoBehaviour
 			NewZhangjieSuccess(_zhangJie);
 			break;
 		case "115":
-			SingletonMono<UIRoot>.Instance.loading_new.SetActive(value: false);
-			SingletonMono<UIRoot>.Instance._ADBreak.SetActive(value: false);
+			SingletonMono<UIRoot>.Instance.loading_new.SetActive(false);
+			SingletonMono<UIRoot>.Instance._ADBreak.SetActive(false);
 			break;
 		case "3":
 		case "53":
@@ -679,18 +677,18 @@ public class UnityCallSDK : MonoBehaviour
 				guanqiaSuccess();
 			}
 			Messager.Broadcast(GameEvent.UnLockLevel);
-			SingletonMono<UIRoot>.Instance.selectPanel._解锁关卡.SetActive(value: false);
+			SingletonMono<UIRoot>.Instance.selectPanel._解锁关卡.SetActive(false);
 			break;
 		case "10":
-			SingletonMono<UIRoot>.Instance.resumeSuccess.SetActive(value: true);
+			SingletonMono<UIRoot>.Instance.resumeSuccess.SetActive(true);
 			isReturnBack = false;
 			break;
 		case "11":
-			SingletonMono<UIRoot>.Instance.payDefault.SetActive(value: true);
+			SingletonMono<UIRoot>.Instance.payDefault.SetActive(true);
 			isReturnBack = false;
 			break;
 		case "12":
-			SingletonMono<UIRoot>.Instance.loading_new.SetActive(value: false);
+			SingletonMono<UIRoot>.Instance.loading_new.SetActive(false);
 			break;
 		case "13":
 			if (_restartSuccess != null)
@@ -722,14 +720,13 @@ public class UnityCallSDK : MonoBehaviour
 		Debug.LogError("my专属测试log------" + adsTime);
 		if (adsTime + 1 >= 3)
 		{
-			int zhangjie = _zhangjie;
-			PlayerPrefs.SetInt("zhangjieLock" + zhangjie, 1);
+			PlayerPrefs.SetInt("zhangjieLock" + _zhangjie, 1);
 			Debug.LogError("3次了应该开章节了吧");
-			PlayerPrefs.SetInt("lock" + ((zhangjie - 1) * 90 + 1), 1);
+			PlayerPrefs.SetInt("lock" + ((_zhangjie - 1) * 90 + 1), 1);
 			if (zhangjieSuccess != null)
 			{
 				zhangjieSuccess();
-				SingletonMono<UIRoot>.Instance.selectPanel._章节解锁.SetActive(value: false);
+				SingletonMono<UIRoot>.Instance.selectPanel._章节解锁.SetActive(false);
 				Debug.LogError("章节开开开，开啊！！！！！！！！！");
 			}
 		}

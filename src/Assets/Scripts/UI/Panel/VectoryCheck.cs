@@ -82,7 +82,7 @@ public class VectoryCheck : MonoBehaviour
         a.transform.SetParent(tu.transform);
         a.GetComponent<RectTransform>().anchoredPosition = new Vector2(-30, -45);
 
-        if ((float)Screen.height / (float)Screen.width < 1.38f)
+        if ((float)Screen.height / Screen.width < 1.38f)
         {
             Debug.Log("屏幕缩放异常");
             GameObject OperationArea = GameObject.Find("OperationArea");
