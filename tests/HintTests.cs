@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 10: hints, free after an ad, for 3 coins, or refused; then try again or skip.
+// Hints, free after an ad, for 3 coins, or refused; then try again or skip.
 public class HintTests
 {
 

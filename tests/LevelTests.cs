@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 8, 9, 13 and 14: playing, winning, the level 1 tutorial, the old level list.
+// Playing, winning, the level 1 tutorial, the old level list.
 public class LevelTests
 {
 
@@ -37,7 +37,7 @@ public class LevelTests
     }
 }
 
-// Jobs 8 and 9: playing and winning a level.
+// Playing and winning a level.
 public class PlayTests
 {
 

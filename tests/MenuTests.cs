@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 3 to 6: sound, language, the about page and menu, the store and SDK buttons.
+// Sound, language, the about page and menu, the store and SDK buttons.
 public class MenuTests
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 12: the coin rewards (the SDK's rewarded ads answer "55", "56" and "13").
+// The coin rewards (the SDK's rewarded ads answer "55", "56" and "13").
 public class RewardTests
 {
 

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 7, 11 and 14: the level wheel, unlocking levels and chapters, the old level list.
+// The level wheel, unlocking levels and chapters, the old level list.
 public class SelectTests
 {
 

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 1, 2 and 15: the start, the way to the level wheel with its first-run guide, the debug keys and Exit.
+// The start, the way to the level wheel with its first-run guide, the debug keys and Exit.
 public class StartTests
 {
     [Fact]
