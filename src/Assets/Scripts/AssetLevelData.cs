@@ -48,14 +48,14 @@ public class LevelObject
     public int index;   // 物体的索引
 
 
-    public static LevelObject Create(GameObject prefab, RectTransform data,string _parentName = "",float xOffset = 0,float yOffset = 0 ,int _width = 0, int _height = 0,int _index = 0)
+    public static LevelObject Create(GameObject prefab, RectTransform rect,string _parentName = "",float xOffset = 0,float yOffset = 0 ,int _width = 0, int _height = 0,int _index = 0)
     {
         return new LevelObject
         {
             prefab = prefab,
-            position2D = data.anchoredPosition,
-            sizeData = data.sizeDelta,
-            scale = data.localScale,
+            position2D = rect.anchoredPosition,
+            sizeData = rect.sizeDelta,
+            scale = rect.localScale,
             parentName = _parentName,
             x_offset = xOffset,
             y_offset = yOffset,

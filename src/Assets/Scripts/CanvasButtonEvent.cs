@@ -39,8 +39,8 @@ public class CanvasButtonEvent : MonoBehaviour
 
     public void ClickRestartADsInsert()
     {
-        int ran = Random.Range(0,100);
-        if(ran<=30)
+        int roll = Random.Range(0,100);
+        if(roll<=30)
         {
             UnityCallSDK.UnitySendMessage("16",string.Empty,"game_progress",string.Empty,string.Empty);
             PlayerPrefs.SetInt("InsertNum", PlayerPrefs.GetInt("InsertNum") + 1);
@@ -71,7 +71,7 @@ public class CanvasButtonEvent : MonoBehaviour
 
         LanguageData language = new LanguageData();
         UnityCallSDK.Instance.allXmlData.GetXmlData<LanguageData>(ConfigFilesName.Language,3010,ref language);
-        string j_text = UnityCallSDK.Instance.isEnglish ? language.english : language.china;
-        SingletonMono<UIRoot>.Instance._showMessage.ShowText(j_text.Replace("{0}","100"));   
+        string message = UnityCallSDK.Instance.isEnglish ? language.english : language.china;
+        SingletonMono<UIRoot>.Instance._showMessage.ShowText(message.Replace("{0}","100"));   
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class CreatePlayMap : MonoBehaviour
 {
     public GameObject _mapParent;
-    private GameObject gameObjects;
+    private GameObject mapObjects;
     void Awake()
     {
         Debug.Log("加载的是 " + SingletonMono<GameController>.Instance.currentLevel);
@@ -19,11 +19,11 @@ public class CreatePlayMap : MonoBehaviour
 
     System.Collections.IEnumerator LoadLevel()
     {
-        gameObjects = _mapParent;
-        if (gameObjects == null)
+        mapObjects = _mapParent;
+        if (mapObjects == null)
         {
             Debug.Log("MapObjects Not Found !!");
-            gameObjects = GameObject.Find("MapObjects");
+            mapObjects = GameObject.Find("MapObjects");
         }
         AssetLevelData data = Resources.Load<AssetLevelData>("Maps/" + SingletonMono<GameController>.Instance.currentLevel.ToString());
         Debug.Log(data);
@@ -31,7 +31,7 @@ public class CreatePlayMap : MonoBehaviour
         Clear();
         GameObject canvas = Instantiate(Resources.Load<GameObject>( "Canvas_model"));
         Debug.Log(canvas.name);
-        canvas.transform.SetParent(gameObjects.transform);
+        canvas.transform.SetParent(mapObjects.transform);
         canvas.name = "Canvas";
 
         VectoryCheck _check = canvas.AddComponent<VectoryCheck>();
@@ -51,13 +51,13 @@ public class CreatePlayMap : MonoBehaviour
         {
             Debug.Log("加载的数据为空");
         }
-        foreach (LevelObject _level in data.GetAllObjects())
+        foreach (LevelObject levelObject in data.GetAllObjects())
         {
 
-            Debug.Log("创建了：" + _level.prefab.name);
-            GameObject _item =  Instantiate(_level.prefab);
+            Debug.Log("创建了：" + levelObject.prefab.name);
+            GameObject _item =  Instantiate(levelObject.prefab);
 
-            if(_level.parentName == "TargetArea")
+            if(levelObject.parentName == "TargetArea")
             {
                 _item.transform.SetParent(target);
                 _check.arrTarget[_targetIndex] = _item.transform;
@@ -70,20 +70,20 @@ public class CreatePlayMap : MonoBehaviour
                 _operateIndex++;
             }
 
-            _item.transform.SetSiblingIndex(_level.index);
+            _item.transform.SetSiblingIndex(levelObject.index);
             RectTransform rect = _item.GetComponent<RectTransform>();
-            rect.anchoredPosition = _level.position2D;
-            rect.sizeDelta = _level.sizeData;
+            rect.anchoredPosition = levelObject.position2D;
+            rect.sizeDelta = levelObject.sizeData;
 
-            rect.localScale = _level.scale;
+            rect.localScale = levelObject.scale;
 
 
             UIDragCommon dragComp = _item.GetComponent<UIDragCommon>();
-            dragComp.xOffset = _level.x_offset;
-            dragComp.yOffset = _level.y_offset;
+            dragComp.xOffset = levelObject.x_offset;
+            dragComp.yOffset = levelObject.y_offset;
 
-            dragComp.width = _level.width;
-            dragComp.height = _level.height;
+            dragComp.width = levelObject.width;
+            dragComp.height = levelObject.height;
         }
 
         int totalCount =  canvas.transform.GetChild(2).childCount;
@@ -93,12 +93,12 @@ public class CreatePlayMap : MonoBehaviour
 #region 销毁物体
     void Clear()
     {
-        if (gameObjects != null)
+        if (mapObjects != null)
         {
-            DestroyImmediate(gameObjects);
+            DestroyImmediate(mapObjects);
         }
 
-        gameObjects = new GameObject("MapObjects");
+        mapObjects = new GameObject("MapObjects");
     }
 #endregion
 }

@@ -5,7 +5,7 @@ public class Rotate : MonoBehaviour
 {
     private float _speed = 100;
 
-    private Vector3 anxis;
+    private Vector3 axis;
     private float x;
     private float y;
     private float z;
@@ -16,7 +16,7 @@ public class Rotate : MonoBehaviour
     Image image;
     private float r, g, b;
 
-    private float myAlpa = 1;
+    private float myAlpha = 1;
     private float sinRandom;
 
     void Start()
@@ -25,7 +25,7 @@ public class Rotate : MonoBehaviour
         y = UnityEngine.Random.Range(0f, 1f);
         z = UnityEngine.Random.Range(0f, 1f);
 
-        anxis = new Vector3(x, y, z);
+        axis = new Vector3(x, y, z);
 
         rect = GetComponent<RectTransform>();
         sinRandom = UnityEngine.Random.Range(0f, 336f);
@@ -39,7 +39,7 @@ public class Rotate : MonoBehaviour
 
     void Update()
     {
-        transform.Rotate(anxis * _speed * Time.deltaTime);
+        transform.Rotate(axis * _speed * Time.deltaTime);
         rect.anchoredPosition = new Vector2(rect.anchoredPosition.x + GetXOffset(rect.anchoredPosition.y), rect.anchoredPosition.y);
 
         if (rect.anchoredPosition.y < 100)
@@ -47,7 +47,7 @@ public class Rotate : MonoBehaviour
             Destroy(gameObject);
         }
 
-        ColoAlpaChange(rect.anchoredPosition.y);
+        ColorAlphaChange(rect.anchoredPosition.y);
     }
 
     #region 三角函数偏移
@@ -60,11 +60,11 @@ public class Rotate : MonoBehaviour
 
     #endregion
     #region 改变透明度
-    void ColoAlpaChange(float y)
+    void ColorAlphaChange(float y)
     {
-        myAlpa = (y - 110) / 373;
-        myAlpa = Mathf.Clamp(myAlpa, 0, 1);
-        image.color = new Color(r, g, b, myAlpa);
+        myAlpha = (y - 110) / 373;
+        myAlpha = Mathf.Clamp(myAlpha, 0, 1);
+        image.color = new Color(r, g, b, myAlpha);
     }
     #endregion
 }

@@ -81,13 +81,13 @@ public class SliderController : MonoBehaviour {
         SwitchBg(level);
         mNeedMove = true;
     }
-    private void SwitchBg(int LevelTarget = 0)
+    private void SwitchBg(int targetLevel = 0)
     {
-        if (CurrBg != LevelTarget)
+        if (CurrBg != targetLevel)
         {
             BgImageList[CurrBg].DOFade(0,0.2f);
-            BgImageList[LevelTarget].DOFade(1,0.2f);
-            CurrBg = LevelTarget;
+            BgImageList[targetLevel].DOFade(1,0.2f);
+            CurrBg = targetLevel;
         }
     }
 
@@ -110,8 +110,8 @@ public class SliderController : MonoBehaviour {
     }
     private void test_1()
     {
-        int time = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie, 1);
-        StartCoroutine(_circleMenu.JumpToNum(time));
+        int maxLevel = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie, 1);
+        StartCoroutine(_circleMenu.JumpToNum(maxLevel));
     }
 
     /// <summary>
@@ -302,54 +302,54 @@ public class SliderController : MonoBehaviour {
         SwitchBg(value);
         mNeedMove = true;
     }
-    private void CheckZhangjieLocked(int _zhangjie)
+    private void CheckZhangjieLocked(int zhangjie)
     {
-        if (_zhangjie > 5)
+        if (zhangjie > 5)
         {
             return;
         }
-        int isJiesuo = PlayerPrefs.GetInt("zhangjieLock" + _zhangjie.ToString(), 0);
+        int isJiesuo = PlayerPrefs.GetInt("zhangjieLock" + zhangjie.ToString(), 0);
         if (isJiesuo == 1)
         {
             return;
         }
-        Debug.Log("本章没有解锁 " + _zhangjie);
+        Debug.Log("本章没有解锁 " + zhangjie);
         SingletonMono<UIRoot>.Instance.selectPanel._章节解锁.gameObject.SetActive(true);
-        SingletonMono<UIRoot>.Instance.selectPanel._lockPrograss.text = PlayerPrefs.GetInt( _zhangjie + "_ADsTime", 0) + "/3";
+        SingletonMono<UIRoot>.Instance.selectPanel._lockPrograss.text = PlayerPrefs.GetInt( zhangjie + "_ADsTime", 0) + "/3";
     }
     public void ReturnMaxlevel()
     {
-        int time = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie.ToString(), 1);
-        time -= 15;
-        if (time < 0)
+        int startLevel = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie.ToString(), 1);
+        startLevel -= 15;
+        if (startLevel < 0)
         {
-            time += 90;
+            startLevel += 90;
         }
-        if (time == 0)
+        if (startLevel == 0)
         {
-            time = 1;
+            startLevel = 1;
         }
-        CircleButtonMenu _circle = SingletonMono<UIRoot>.Instance.selectPanel._circleMenu;
-        if (_circle.SelectedItem != null)
+        CircleButtonMenu circleMenu = SingletonMono<UIRoot>.Instance.selectPanel._circleMenu;
+        if (circleMenu.SelectedItem != null)
         {
-            _circle.SelectedItem.GetComponent<SelectLevelItem>()._currentLevel = time;
-        }
-        else
-        {
-            UnityCallSDK.Instance._myItem._currentLevel = time;
-        }
-        _circle.hisID = -1;
-        if (_circle.SelectedItem != null)
-        {
-            _circle.UpdateNumByItem(_circle.SelectedItem.GetComponent<SelectLevelItem>());
+            circleMenu.SelectedItem.GetComponent<SelectLevelItem>()._currentLevel = startLevel;
         }
         else
         {
-            _circle.UpdateNumByItem(UnityCallSDK.Instance._myItem);
+            UnityCallSDK.Instance._myItem._currentLevel = startLevel;
+        }
+        circleMenu.hisID = -1;
+        if (circleMenu.SelectedItem != null)
+        {
+            circleMenu.UpdateNumByItem(circleMenu.SelectedItem.GetComponent<SelectLevelItem>());
+        }
+        else
+        {
+            circleMenu.UpdateNumByItem(UnityCallSDK.Instance._myItem);
         }
 
-        int time_2 = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie.ToString(), 1);
-        UnityCallSDK.Instance.StartCoroutine(SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.JumpToNum(time_2));
+        int maxLevel = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie.ToString(), 1);
+        UnityCallSDK.Instance.StartCoroutine(SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.JumpToNum(maxLevel));
     }
     void Update()
     {

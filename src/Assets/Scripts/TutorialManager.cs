@@ -10,17 +10,17 @@ public class TutorialManager : MonoBehaviour
 
     public Sprite[] _spritesEnglish;
 
-    Image totuaril_Image;
+    Image tutorialImage;
 
     int 要速度不要质量 = 1;
 
     void Start()
     {
         
-       int isShow = PlayerPrefs.GetInt("isStart",0);
-       totuaril_Image = tutorial.GetComponent<Image>();
+       int tutorialDone = PlayerPrefs.GetInt("isStart",0);
+       tutorialImage = tutorial.GetComponent<Image>();
 
-       if (isShow == 0 && SingletonMono<GameController>.Instance.currentLevel == 1)
+       if (tutorialDone == 0 && SingletonMono<GameController>.Instance.currentLevel == 1)
        {
             tutorial.SetActive(true);
 
@@ -67,11 +67,11 @@ public class TutorialManager : MonoBehaviour
         }
         if(UnityCallSDK.Instance.isEnglish)
         {
-            totuaril_Image.overrideSprite = _spritesEnglish[要速度不要质量];
+            tutorialImage.overrideSprite = _spritesEnglish[要速度不要质量];
         }
         else
         {
-               totuaril_Image.overrideSprite = _sprites[要速度不要质量];
+               tutorialImage.overrideSprite = _sprites[要速度不要质量];
         }
       
         要速度不要质量 ++;

@@ -97,21 +97,21 @@ public class UIRoot : SingletonMono<UIRoot> {
     #endregion
     #endregion
 
-    public void SetNanduColor(int _id)
+    public void SetNanduColor(int nandu)
     {
-        if (_id>2)
+        if (nandu>2)
         {
             return ;
         }
-        if (_id<0)
+        if (nandu<0)
         {
-            _id = 0;
+            nandu = 0;
         }
-        guanqianNandu.overrideSprite = sprites_nandu[_id];
-        guanqianLight.SetActive(_id>0);
-        int starNum = 0;
+        guanqianNandu.overrideSprite = sprites_nandu[nandu];
+        guanqianLight.SetActive(nandu>0);
+        int starNum;
   
-        if (_id == 1)
+        if (nandu == 1)
         {
             starNum = 3;
             
@@ -122,17 +122,17 @@ public class UIRoot : SingletonMono<UIRoot> {
             starNum = 5;
             
         }
-        if (_id>0)
+        if (nandu>0)
         {
-            guanqianLight.GetComponent<Image>().overrideSprite = guanqianLightList[_id == 1 ? 0 : 1];
-            for (int _i = 0; _i < 5; _i++)
+            guanqianLight.GetComponent<Image>().overrideSprite = guanqianLightList[nandu == 1 ? 0 : 1];
+            for (int i = 0; i < 5; i++)
             {
 
-                StarObjParent.transform.GetChild(_i).gameObject.SetActive(_i < starNum);
+                StarObjParent.transform.GetChild(i).gameObject.SetActive(i < starNum);
             }
         }
-        StarObjParent.transform.parent.gameObject.SetActive(_id > 0);
-        UnityCallSDK.Instance.remindTimeDelta = 10 + 10 *_id;
+        StarObjParent.transform.parent.gameObject.SetActive(nandu > 0);
+        UnityCallSDK.Instance.remindTimeDelta = 10 + 10 *nandu;
 
     }
     #region 通用过场动画

@@ -75,8 +75,8 @@ public class VictoryButtton : MonoBehaviour
             LanguageData language = new LanguageData();
 
             UnityCallSDK.Instance.allXmlData.GetXmlData<LanguageData>(ConfigFilesName.Language,3005,ref language);
-            string j_text = UnityCallSDK.Instance.isEnglish ? language.english : language.china;
-            SingletonMono<UIRoot>.Instance._showMessage.ShowText(j_text);
+            string message = UnityCallSDK.Instance.isEnglish ? language.english : language.china;
+            SingletonMono<UIRoot>.Instance._showMessage.ShowText(message);
        }
    }
    #endregion
@@ -99,8 +99,8 @@ public class VictoryButtton : MonoBehaviour
          LanguageData language = new LanguageData();
 
         UnityCallSDK.Instance.allXmlData.GetXmlData<LanguageData>(ConfigFilesName.Language,3010,ref language);
-         string j_text = UnityCallSDK.Instance.isEnglish ? language.english : language.china;
-        SingletonMono<UIRoot>.Instance._showMessage.ShowText(j_text.Replace("{0}","150"));
+         string message = UnityCallSDK.Instance.isEnglish ? language.english : language.china;
+        SingletonMono<UIRoot>.Instance._showMessage.ShowText(message.Replace("{0}","150"));
     }
 
     public void CloseFreeCoins()

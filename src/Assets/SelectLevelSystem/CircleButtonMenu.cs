@@ -42,9 +42,9 @@ public class CircleButtonMenu : MonoBehaviour
     {
         for (int i = 0; i < items.Count; i++)
         {
-            float a = ItemAngle(i) * Mathf.PI / 180f;
+            float rad = ItemAngle(i) * Mathf.PI / 180f;
             RectTransform rect = items[i].GetComponent<RectTransform>();
-            rect.anchoredPosition = new Vector2(radius * Mathf.Sin(a), radius * Mathf.Cos(a));
+            rect.anchoredPosition = new Vector2(radius * Mathf.Sin(rad), radius * Mathf.Cos(rad));
             rect.localScale = Vector3.one;
         }
     }
@@ -52,8 +52,8 @@ public class CircleButtonMenu : MonoBehaviour
     float ItemAngle(int i)
     {
         float span = step * items.Count;
-        float a = (i - items.Count / 2) * step + angle + span / 2;
-        return ((a % span) + span) % span - span / 2;
+        float shifted = (i - items.Count / 2) * step + angle + span / 2;
+        return ((shifted % span) + span) % span - span / 2;
     }
 
     int TopIndex()

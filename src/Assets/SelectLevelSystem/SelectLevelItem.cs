@@ -13,15 +13,15 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
     [Header("控制放大的倍数")]
     public float beishu = 1.07f;
     private float y;
-    private float _temp;
-    private float myX;
+    private float _xOffset;
+    private float circleX;
     private float _tempX;
     private float _myX;
     private float _myTempX;
-    private bool isTrue = true;
+    private bool needSetUpPos = true;
     public LevelStateData levelData = new LevelStateData();
     private int OldLevel;
-    private int _coun;
+    private int _frameCount;
     private int time;
     void Awake()
     {
@@ -82,8 +82,8 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
     public void LoadScene()
     {
         Debug.Log("加载场景");
-        int _currentZhangjie = UnityCallSDK.Instance._zhangJie;
-        SingletonMono<GameController>.Instance.currentLevel =90 * (_currentZhangjie - 1) + _currentLevel;
+        int currentZhangjie = UnityCallSDK.Instance._zhangJie;
+        SingletonMono<GameController>.Instance.currentLevel =90 * (currentZhangjie - 1) + _currentLevel;
         Debug.Log(SingletonMono<GameController>.Instance.currentLevel + "  当前关卡是");
         SceneManager.LoadScene(1);
         UnityCallSDK.Instance._guanqian = _currentLevel;
@@ -109,10 +109,10 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
 
     void Update()
     {
-        _coun++;
-        if (OldLevel != _currentLevel || _coun > 30)
+        _frameCount++;
+        if (OldLevel != _currentLevel || _frameCount > 30)
         {
-            _coun = 0;
+            _frameCount = 0;
             time = PlayerPrefs.GetInt(((UnityCallSDK.Instance._zhangJie - 1) * 90 + _currentLevel).ToString(), 0);
             _sprite.sprite = time > 0 ? SingletonMono<UIRoot>.Instance.LevelItemSprite[0] : SingletonMono<UIRoot>.Instance.LevelItemSprite[1];
             _text.color = time > 0 ? Color.white : Color.black;
@@ -131,15 +131,15 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
         {
             if (_rect.anchoredPosition.y < 700)
             {
-                myX = GetYvalue(_rect.anchoredPosition.y);
-                _temp = CalcXpianyi(_rect.anchoredPosition.y);
+                circleX = GetXvalue(_rect.anchoredPosition.y);
+                _xOffset = CalcXpianyi(_rect.anchoredPosition.y);
                 if (_rect.anchoredPosition.x < 0)
                 {
-                    _rect.anchoredPosition = new Vector2(-myX - _temp, _rect.anchoredPosition.y);
+                    _rect.anchoredPosition = new Vector2(-circleX - _xOffset, _rect.anchoredPosition.y);
                 }
                 else
                 {
-                    _rect.anchoredPosition = new Vector2(myX + _temp, _rect.anchoredPosition.y);
+                    _rect.anchoredPosition = new Vector2(circleX + _xOffset, _rect.anchoredPosition.y);
                 }
 
             }
@@ -147,12 +147,12 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
         }
         if (_rect.anchoredPosition.y >= 700)
         {
-            var _s = _rect.anchoredPosition.x * _rect.anchoredPosition.x +
+            var sqrDistance = _rect.anchoredPosition.x * _rect.anchoredPosition.x +
                      _rect.anchoredPosition.y * _rect.anchoredPosition.y;
-            if (_s >= 518400 - 2 && _s <= 518400 + 2)
+            if (sqrDistance >= 518400 - 2 && sqrDistance <= 518400 + 2)
             {
                 ScaleByYvalue(_rect.anchoredPosition.y);
-                _temp = CalcXpianyi(_rect.anchoredPosition.y);
+                _xOffset = CalcXpianyi(_rect.anchoredPosition.y);
                 if (_rect.anchoredPosition.x < 0)
                 {
                     _rect.anchoredPosition = new Vector2(1.238f * _rect.anchoredPosition.x, CalcYpianyi(_rect.anchoredPosition.x) + _rect.anchoredPosition.y);
@@ -175,17 +175,17 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
             UnityCallSDK.Instance._myItem = this;
         }
         if (_rect.anchoredPosition.y == 760f)
-            if (isTrue == true)
+            if (needSetUpPos == true)
             {
-                isTrue = false;
+                needSetUpPos = false;
                 UnityCallSDK.Instance._upPos = transform.position;
             }
 
     }
-    private float GetNewYvalue(float a)
+    private float GetNewYvalue(float x)
     {
         //此代码用于解方程级 偏差
-        return Mathf.Sqrt(525625 - a * a);
+        return Mathf.Sqrt(525625 - x * x);
     }
     private float CalcYpianyi(float x)
     {
@@ -201,9 +201,9 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
         return 0f;
     }
     //此代码用于解方程 
-    private float GetYvalue(float x)
+    private float GetXvalue(float y)
     {
-        return Mathf.Sqrt(518400 - x * x);
+        return Mathf.Sqrt(518400 - y * y);
     }
     //根据当前 Y 值 仅用于放大缩小
     private void ScaleByYvalue(float _y)

@@ -8,9 +8,9 @@ public class CoinsController : MonoBehaviour
         get { return PlayerPrefs.GetInt("Game_Coins", 0); }
     }
 
-    public void AddMoney(int num)
+    public void AddMoney(int amount)
     {
-        PlayerPrefs.SetInt("Game_Coins", totalCoins + num);
+        PlayerPrefs.SetInt("Game_Coins", totalCoins + amount);
         ShowCoins();
     }
 

@@ -3,14 +3,14 @@ using UnityEngine.UI;
 
 public class LevelTest : MonoBehaviour {
 
-    Text leve;
+    Text fpsText;
     float lastTime;
     int Fps;
-    int number;
+    int frameCount;
 
     private void Start()
     {
-        leve = GetComponent<Text>();
+        fpsText = GetComponent<Text>();
 
 
     }
@@ -20,13 +20,13 @@ public class LevelTest : MonoBehaviour {
         if (Time.time - lastTime >= 1)
         {
             lastTime = Time.time;
-            Fps = number;
-            number = 1;
-            leve.text = Fps.ToString();
+            Fps = frameCount;
+            frameCount = 1;
+            fpsText.text = Fps.ToString();
         }
         else
         {
-            number++;
+            frameCount++;
         }
     }
 }

@@ -3,22 +3,22 @@ using UnityEngine.UI;
 
 public class MyImage : MonoBehaviour
 {
-    private bool hisState;
+    private bool isEnglishShown;
     public Sprite _china;
     public Sprite _en;
     void LateUpdate()
     {
-        if (UnityCallSDK.Instance.isEnglish && !hisState)
+        if (UnityCallSDK.Instance.isEnglish && !isEnglishShown)
         {
             GetComponent<Image>().overrideSprite = _en;
-            hisState = !hisState;
+            isEnglishShown = !isEnglishShown;
 
         }
 
-        if (!UnityCallSDK.Instance.isEnglish && hisState)
+        if (!UnityCallSDK.Instance.isEnglish && isEnglishShown)
         {
             GetComponent<Image>().overrideSprite = _china;
-            hisState = !hisState;
+            isEnglishShown = !isEnglishShown;
 
         }
     }

@@ -5,7 +5,7 @@ public class MyText : MonoBehaviour
 {
     private LanguageData data = new LanguageData();
     public int language_id;
-    bool hisState;
+    bool isEnglishShown;
     void OnStart()
     {
         if (data.id != language_id)
@@ -24,25 +24,25 @@ public class MyText : MonoBehaviour
     }
     private void LateUpdate()
     {
-        if (UnityCallSDK.Instance.isEnglish && !hisState)
+        if (UnityCallSDK.Instance.isEnglish && !isEnglishShown)
         {
             if (data.id != language_id)
             {
                 UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, language_id, ref data);
             }
             GetComponent<Text>().text = data.english;
-            hisState = !hisState;
+            isEnglishShown = !isEnglishShown;
 
         }
 
-        if (!UnityCallSDK.Instance.isEnglish && hisState)
+        if (!UnityCallSDK.Instance.isEnglish && isEnglishShown)
         {
             if (data.id != language_id)
             {
                 UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, language_id, ref data);
             }
             GetComponent<Text>().text = data.china;
-            hisState = !hisState;
+            isEnglishShown = !isEnglishShown;
 
         }
     }

@@ -8,7 +8,7 @@ public class RandomDropDown : MonoBehaviour
     //生成图片时间间隔
     public float 生成图片时间间隔 = 0.1f;
     bool start;
-    private float hisTime = 0.1f;
+    private float elapsedTime = 0.1f;
 
     private int type;
 
@@ -43,26 +43,26 @@ public class RandomDropDown : MonoBehaviour
         {
             return;
         }
-        if (hisTime >= 生成图片时间间隔)
+        if (elapsedTime >= 生成图片时间间隔)
         {
-            hisTime = 0;
-            CreateTriangle();
+            elapsedTime = 0;
+            CreateShape();
         }
         else
         {
-            hisTime += Time.deltaTime;
+            elapsedTime += Time.deltaTime;
         }
     }
-    void CreateTriangle()
+    void CreateShape()
     {
         type = Random.Range(0, 3);
         xOffset = Random.Range(0f, 900f);
         yOffset = Random.Range(0f, 260f);
         xScale = Random.Range(0.65f, 0.9f);
         yScale = Random.Range(0.65f, 0.9f);
-        GameObject go = Instantiate(基础图形[type], transform);
-        go.GetComponent<RectTransform>().anchoredPosition = pos + new Vector2(xOffset, yOffset);
-        go.transform.localScale = new Vector3(xScale, yScale, 1);
+        GameObject shape = Instantiate(基础图形[type], transform);
+        shape.GetComponent<RectTransform>().anchoredPosition = pos + new Vector2(xOffset, yOffset);
+        shape.transform.localScale = new Vector3(xScale, yScale, 1);
         生成图片时间间隔 = Random.Range(0.5f, 1f);
     }
 
@@ -73,8 +73,8 @@ public class RandomDropDown : MonoBehaviour
         yOffset = Random.Range(0f, 400f);
         xScale = Random.Range(0.65f, 0.9f);
         yScale = Random.Range(0.65f, 0.9f);
-        GameObject go = Instantiate(基础图形[type], transform);
-        go.GetComponent<RectTransform>().anchoredPosition = initPos + new Vector2(xOffset, yOffset);
-        go.transform.localScale = new Vector3(xScale, yScale, 1);
+        GameObject shape = Instantiate(基础图形[type], transform);
+        shape.GetComponent<RectTransform>().anchoredPosition = initPos + new Vector2(xOffset, yOffset);
+        shape.transform.localScale = new Vector3(xScale, yScale, 1);
     }
 }

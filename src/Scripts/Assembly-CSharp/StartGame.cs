@@ -37,9 +37,9 @@ public class StartGame : MonoBehaviour
     void Hide()
     {
         UnityCallSDK.U3dCallSDK(ADsID.AgeClose);
-        GameObject pa = Resources.Load<GameObject>("Canvas");
-        GameObject a = (GameObject)Instantiate(pa);
-        Debug.Log("生产" + pa);
+        GameObject canvasPrefab = Resources.Load<GameObject>("Canvas");
+        Instantiate(canvasPrefab);
+        Debug.Log("生产" + canvasPrefab);
         HealthPage.SetActive(false);
         var banner = transform.gameObject.AddComponent<NewBannerStyle>();
         banner.ForUnityCallSDK();

@@ -143,18 +143,18 @@ public class UISelectPanel : MonoBehaviour
     }
 
 
-    public void UseCoins(int _useNum)
+    public void UseCoins(int cost)
     {
-        if (_coinController.totalCoins >= _useNum)
+        if (_coinController.totalCoins >= cost)
         {
-            _coinController.AddMoney(-_useNum);//扣除金币
+            _coinController.AddMoney(-cost);//扣除金币
             UseCoinSuccess();
         }
         else
         {
-            LanguageData lanuageData = new LanguageData();
-            UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, 3005, ref lanuageData);
-            string text = UnityCallSDK.Instance.isEnglish ? lanuageData.english : lanuageData.china;
+            LanguageData languageData = new LanguageData();
+            UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, 3005, ref languageData);
+            string text = UnityCallSDK.Instance.isEnglish ? languageData.english : languageData.china;
             SingletonMono<UIRoot>.Instance._showMessage.ShowText(text);//文字提示
         }
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class xinshouTest : MonoBehaviour {
     [Header("放入三种颜色提示")]
     public GameObject[] message;
-    private int clickTime=0;
+    private int clickCount=0;
     public GameObject[] tili;
     public GameObject tiliParent;
     public GameObject nanduParent;
@@ -13,9 +13,9 @@ public class xinshouTest : MonoBehaviour {
     /// </summary>
     public void ButtonClickEvent()
     {
-        clickTime++;
-        SingletonMono<UIRoot>.Instance.SetNanduColor(clickTime);
-        ClickChangeColor(clickTime);
+        clickCount++;
+        SingletonMono<UIRoot>.Instance.SetNanduColor(clickCount);
+        ClickChangeColor(clickCount);
     }
     void ClickChangeColor(int id)
     {

@@ -13,34 +13,34 @@ public class SingletonMono<T> : MonoBehaviour where T : MonoBehaviour
 	{
 		get
 		{
-			if (SingletonMono<T>.applicationIsQuitting)
+			if (applicationIsQuitting)
 			{
-				return (T)null;
+				return null;
 			}
-			lock (SingletonMono<T>._lock)
+			lock (_lock)
 			{
-				if (object.ReferenceEquals(SingletonMono<T>._instance, null))
+				if (object.ReferenceEquals(_instance, null))
 				{
-					SingletonMono<T>._instance = (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+					_instance = (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 					if (UnityEngine.Object.FindObjectsOfType(typeof(T)).Length > 1)
 					{
-						return SingletonMono<T>._instance;
+						return _instance;
 					}
-					if (SingletonMono<T>._instance == null)
+					if (_instance == null)
 					{
-						GameObject gameObject = new GameObject();
-						SingletonMono<T>._instance = gameObject.AddComponent<T>();
-						gameObject.name = typeof(T).ToString();
-						UnityEngine.Object.DontDestroyOnLoad(gameObject);
+						GameObject singletonObject = new GameObject();
+						_instance = singletonObject.AddComponent<T>();
+						singletonObject.name = typeof(T).ToString();
+						UnityEngine.Object.DontDestroyOnLoad(singletonObject);
 					}
 				}
-				return SingletonMono<T>._instance;
+				return _instance;
 			}
 		}
 	}
 
 	protected virtual void OnDestroy()
 	{
-		SingletonMono<T>.applicationIsQuitting = true;
+		applicationIsQuitting = true;
 	}
 }

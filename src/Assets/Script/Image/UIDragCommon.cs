@@ -95,12 +95,12 @@ public class UIDragCommon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
         if (isEndDrag)
         {
             bool isRightPos= CorrectPosition(m_rt);
-            bool isVectory = VectoryCheck.instance.Check();
-            if (isRightPos && !isVectory)
+            bool isVictory = VectoryCheck.instance.Check();
+            if (isRightPos && !isVictory)
             {
                 GameObject.FindGameObjectWithTag("Audio").GetComponent<AudioSourceManager>().PlayMoveEndVoice();
             }  
-            else if (isVectory)
+            else if (isVictory)
             {
                 GameObject.FindGameObjectWithTag("Audio").GetComponent<AudioSourceManager>().PlayVectoryVoice();
             }
@@ -121,26 +121,26 @@ public class UIDragCommon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
     /// <param name="_rt"></param>
     private bool CorrectPosition(RectTransform _rt)
     {
-        Vector3 recTemp = _rt.localPosition;
+        Vector3 localPos = _rt.localPosition;
 
-        float x = recTemp.x;
-        float y = recTemp.y;
-        float z = recTemp.z;
+        float x = localPos.x;
+        float y = localPos.y;
+        float z = localPos.z;
 
-        int xVector;
+        int gridX;
 
         if (width % 2 == 1)
         {
-            xVector = Util.YFloat2Int((x - xOffset) / 60);
+            gridX = Util.YFloat2Int((x - xOffset) / 60);
         }
         else {
-            xVector = Util.Float2Int((x - xOffset) / 60);
+            gridX = Util.Float2Int((x - xOffset) / 60);
         }
 
-        int yVector = Util.YFloat2Int((y - yOffset) / 60);
+        int gridY = Util.YFloat2Int((y - yOffset) / 60);
 
-        x = 60 * xVector + xOffset;
-        y = 60 * yVector + yOffset;
+        x = 60 * gridX + xOffset;
+        y = 60 * gridY + yOffset;
         _rt.localPosition = new Vector3(x, y, z);
 
         //判断是否在区域内

@@ -22,8 +22,8 @@ public class VectoryCheck : MonoBehaviour
     private List<Vector3> targetVertexList = new List<Vector3>();
     private List<Vector3> operateVertexList = new List<Vector3>();
 
-    private List<List<Transform>> sameCount = new List<List<Transform>>();
-    private List<Transform> onlyOneCount = new List<Transform>(); //存储所有图形类型 相同的图形集合
+    private List<List<Transform>> sameShapeGroups = new List<List<Transform>>();
+    private List<Transform> singleShapeList = new List<Transform>(); //存储所有图形类型 相同的图形集合
 
     private SideType[] _sideTypes = new SideType[]
     {
@@ -38,9 +38,9 @@ public class VectoryCheck : MonoBehaviour
         SideType.Triangle_RotateLeft,
         SideType.Triangle_RotateRight
     };
-    private LanguageData languageDaga = new LanguageData();
+    private LanguageData victoryTimeLanguage = new LanguageData();
 
-    private Transform _myTempTransform;
+    private Transform _swapTransform;
 
     public static VectoryCheck instance;
 
@@ -59,43 +59,43 @@ public class VectoryCheck : MonoBehaviour
     {
         Debug.Log("修改圆盘 显隐");
 
-        Transform sunTran = GameObject.Find("TargetArea").transform.Find("RawImage");
-        if (sunTran != null)
-            sunTran.GetComponent<RawImage>().raycastTarget = true;
+        Transform targetRawImage = GameObject.Find("TargetArea").transform.Find("RawImage");
+        if (targetRawImage != null)
+            targetRawImage.GetComponent<RawImage>().raycastTarget = true;
 
 
         //修改UI界面的位置
-        RectTransform sumUI_1 = GameObject.Find("Button_ReLoad").GetComponent<RectTransform>();
-        sumUI_1.sizeDelta = new Vector2(95, 95);
-        sumUI_1.anchorMax = new Vector2(1, 1);
-        sumUI_1.anchorMin = new Vector2(1, 1);
-        sumUI_1.anchoredPosition = new Vector2(-90, -90);
+        RectTransform reloadRect = GameObject.Find("Button_ReLoad").GetComponent<RectTransform>();
+        reloadRect.sizeDelta = new Vector2(95, 95);
+        reloadRect.anchorMax = new Vector2(1, 1);
+        reloadRect.anchorMin = new Vector2(1, 1);
+        reloadRect.anchoredPosition = new Vector2(-90, -90);
 
-        RectTransform sumUI_2 = GameObject.Find("Button_Back2Main").GetComponent<RectTransform>();
-        sumUI_2.sizeDelta = new Vector2(95, 95);
-        sumUI_2.anchorMax = new Vector2(0, 1);
-        sumUI_2.anchorMin = new Vector2(0, 1);
-        sumUI_2.anchoredPosition = new Vector2(90, -90);
+        RectTransform back2MainRect = GameObject.Find("Button_Back2Main").GetComponent<RectTransform>();
+        back2MainRect.sizeDelta = new Vector2(95, 95);
+        back2MainRect.anchorMax = new Vector2(0, 1);
+        back2MainRect.anchorMin = new Vector2(0, 1);
+        back2MainRect.anchoredPosition = new Vector2(90, -90);
 
-        Transform tu = GameObject.Find("Button_Remind").transform;
-        GameObject a = Instantiate(UIRoot.Instance._remaind_jiaobiao);
-        a.transform.SetParent(tu.transform);
-        a.GetComponent<RectTransform>().anchoredPosition = new Vector2(-30, -45);
+        Transform remindButton = GameObject.Find("Button_Remind").transform;
+        GameObject remindBadge = Instantiate(UIRoot.Instance._remaind_jiaobiao);
+        remindBadge.transform.SetParent(remindButton);
+        remindBadge.GetComponent<RectTransform>().anchoredPosition = new Vector2(-30, -45);
 
         if ((float)Screen.height / Screen.width < 1.38f)
         {
             Debug.Log("屏幕缩放异常");
-            GameObject OperationArea = GameObject.Find("OperationArea");
-            OperationArea.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+            GameObject operationArea = GameObject.Find("OperationArea");
+            operationArea.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 
-            RectTransform targertRect = GameObject.Find("TargetArea").GetComponent<RectTransform>();
-            targertRect.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-            targertRect.anchoredPosition = new Vector2(0, 540);
+            RectTransform targetRect = GameObject.Find("TargetArea").GetComponent<RectTransform>();
+            targetRect.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
+            targetRect.anchoredPosition = new Vector2(0, 540);
         }
 
 
-        GameObject go = GameObject.FindGameObjectWithTag("Audio");
-        go.transform.position = Camera.main.transform.position;
+        GameObject audioObj = GameObject.FindGameObjectWithTag("Audio");
+        audioObj.transform.position = Camera.main.transform.position;
 
         UIRoot.Instance.selectPanel.gameObject.SetActive(false);
         instance = this;
@@ -142,9 +142,9 @@ public class VectoryCheck : MonoBehaviour
                 {
                     if (arrTarget[i].name == arrOpreate[j].name)
                     {
-                        _myTempTransform = arrOpreate[i];
+                        _swapTransform = arrOpreate[i];
                         arrOpreate[i] = arrOpreate[j];
-                        arrOpreate[j] = _myTempTransform;
+                        arrOpreate[j] = _swapTransform;
                     }
                 }
             }
@@ -157,27 +157,25 @@ public class VectoryCheck : MonoBehaviour
 
         Debug.Log("保存开启+++++++++++++++++++++++++");
 
-        GameObject t = Instantiate(Resources.Load("SuiLie")) as GameObject;
-        t.transform.parent = transform.parent;
-        UIRoot.Instance.SuiLie = t;
+        GameObject suiLie = Instantiate(Resources.Load("SuiLie")) as GameObject;
+        suiLie.transform.parent = transform.parent;
+        UIRoot.Instance.SuiLie = suiLie;
 
         for (int i = 0; i < arrTarget.Length; i++)
         {
-            List<Vector3> sqareVertexlist = arrTarget[i].GetComponent<UIDragCommon>().GetPlaneVertexList();
-            for (int j = 0; j < sqareVertexlist.Count; j++)
+            List<Vector3> squareVertexList = arrTarget[i].GetComponent<UIDragCommon>().GetPlaneVertexList();
+            for (int j = 0; j < squareVertexList.Count; j++)
             {
-                Vector3 tempTargetCheck = Vector3.one;
+                Vector3 matchedVertex = targetVertexList.Find(p => Vector3.Distance(p, squareVertexList[j]) < 9);
 
-                tempTargetCheck = targetVertexList.Find(p => Vector3.Distance(p, sqareVertexlist[j]) < 9);
-
-                if (targetVertexList.Exists(p => Vector3.Distance(p, sqareVertexlist[j]) < 9))
+                if (targetVertexList.Exists(p => Vector3.Distance(p, squareVertexList[j]) < 9))
                 {
                     Debug.Log("删除了一个顶点");
-                    targetVertexList.Remove(tempTargetCheck);
+                    targetVertexList.Remove(matchedVertex);
                 }
                 else
                 {
-                    targetVertexList.Add(sqareVertexlist[j]);
+                    targetVertexList.Add(squareVertexList[j]);
                 }
             }
         }
@@ -227,7 +225,7 @@ public class VectoryCheck : MonoBehaviour
             if (findList.Count > 1)
             {
                 findList.OrderBy(p => Vector3.Distance(p.localPosition, findList[0].localPosition)); //排序
-                sameCount.Add(findList);
+                sameShapeGroups.Add(findList);
                 for (int i = 0; i < findList.Count; i++)
                 {
                     Debug.Log(findList[i].name + "  : " + findList[i].position);
@@ -236,7 +234,7 @@ public class VectoryCheck : MonoBehaviour
             }
             else
             {
-                onlyOneCount.Add(groupList[0]);
+                singleShapeList.Add(groupList[0]);
                 groupList.Remove(groupList[0]);
             }
         }
@@ -247,7 +245,7 @@ public class VectoryCheck : MonoBehaviour
     {
         //如果是每种类型的图形都只有一个 ，只需要检测 他们之间的位移
 
-        if (sameCount.Count == 0)
+        if (sameShapeGroups.Count == 0)
         {
             Debug.Log("没有相同形状的");
             for (int i = 1; i < arrOpreate.Length; i++)
@@ -270,10 +268,10 @@ public class VectoryCheck : MonoBehaviour
             #region 相同形状组
 
             bool zOrder = false;
-            for (int i = 0; i < sameCount.Count; i++)
+            for (int i = 0; i < sameShapeGroups.Count; i++)
             {
-                sameCount[i].OrderBy(p => Vector3.Distance(p.localPosition, Vector3.up * 1000));
-                UIDragCommon temp = sameCount[i][0].GetComponent<UIDragCommon>();
+                sameShapeGroups[i].OrderBy(p => Vector3.Distance(p.localPosition, Vector3.up * 1000));
+                UIDragCommon temp = sameShapeGroups[i][0].GetComponent<UIDragCommon>();
                 List<Transform> checkList = tempAll.FindAll(p =>
                                                                 p.GetComponent<UIDragCommon>()._sideType ==
                                                                 temp._sideType
@@ -282,9 +280,9 @@ public class VectoryCheck : MonoBehaviour
                                                                 temp.height);
                 checkList.OrderBy(p => Vector3.Distance(p.localPosition, Vector3.up * 1000));
                 Transform zeroTran = checkList[0];
-                for (int j = 1; j < sameCount[i].Count; j++)
+                for (int j = 1; j < sameShapeGroups[i].Count; j++)
                 {
-                    Vector3 targetVector3 = sameCount[i][j].localPosition - sameCount[i][0].localPosition;
+                    Vector3 targetVector3 = sameShapeGroups[i][j].localPosition - sameShapeGroups[i][0].localPosition;
                     Vector3 operateVector3 = checkList[j].localPosition - zeroTran.localPosition;
                     Debug.Log(targetVector3 + "  = =  " + operateVector3 + " == " + -1 * operateVector3);
                     if (Vector3.Distance(targetVector3, operateVector3) < 0.2f)
@@ -314,16 +312,16 @@ public class VectoryCheck : MonoBehaviour
             if (tempAll.Count > 0)
             {
                 Debug.Log("开始检测 不重复单元");
-                onlyOneCount.OrderBy(p => Vector3.Distance(p.localPosition, Vector3.up * 1000));
-                Transform samePlaneTemp = onlyOneCount[0]; //如果相同的不止一个 ，需要判断他们之间的交叉
+                singleShapeList.OrderBy(p => Vector3.Distance(p.localPosition, Vector3.up * 1000));
+                Transform samePlaneTemp = singleShapeList[0]; //如果相同的不止一个 ，需要判断他们之间的交叉
 
                 #region 第一条
 
                 tempAll.OrderBy(p => Vector3.Distance(p.localPosition, Vector3.up * 1000));
                 List<Transform> controlTran = new List<Transform>(arrOpreate);
-                UIDragCommon zeroTran = sameCount[0][0].GetComponent<UIDragCommon>();
-                List<Transform> checkPlane = controlTran.FindAll(p => p.GetComponent<UIDragCommon>()._sideType == zeroTran._sideType
-                                                                      && p.GetComponent<UIDragCommon>().width == zeroTran.width && p.GetComponent<UIDragCommon>().height == zeroTran.height);
+                UIDragCommon firstSameDrag = sameShapeGroups[0][0].GetComponent<UIDragCommon>();
+                List<Transform> checkPlane = controlTran.FindAll(p => p.GetComponent<UIDragCommon>()._sideType == firstSameDrag._sideType
+                                                                      && p.GetComponent<UIDragCommon>().width == firstSameDrag.width && p.GetComponent<UIDragCommon>().height == firstSameDrag.height);
                 checkPlane.OrderBy(p => Vector3.Distance(p.localPosition, Vector3.up * 1000));
                 Transform findPlane = tempAll[0];
                 Transform samePlane;
@@ -337,7 +335,7 @@ public class VectoryCheck : MonoBehaviour
                 }
 
                 if (Vector3.Distance(
-                    samePlaneTemp.localPosition - zeroTran.transform.localPosition,
+                    samePlaneTemp.localPosition - firstSameDrag.transform.localPosition,
                     findPlane.localPosition - samePlane.localPosition) < 0.2f)
                 {
                 }
@@ -352,14 +350,14 @@ public class VectoryCheck : MonoBehaviour
                 if (tempAll.Count > 1)
                 {
                     tempAll.OrderBy(p => Vector3.Distance(p.localPosition, findPlane.localPosition));
-                    onlyOneCount.OrderBy(p => Vector3.Distance(p.localPosition, samePlaneTemp.localPosition));
+                    singleShapeList.OrderBy(p => Vector3.Distance(p.localPosition, samePlaneTemp.localPosition));
 
-                    Debug.Log(tempAll.Count + "  ---  " + onlyOneCount.Count);
+                    Debug.Log(tempAll.Count + "  ---  " + singleShapeList.Count);
                     for (int i = 1; i < tempAll.Count; i++)
                     {
                         if (Vector3.Distance(
                             tempAll[i].localPosition - tempAll[0].localPosition,
-                            onlyOneCount[i].localPosition - onlyOneCount[0].localPosition) > 0.2f)
+                            singleShapeList[i].localPosition - singleShapeList[0].localPosition) > 0.2f)
                         {
                             Debug.Log("检测 失败4");
                             return false;
@@ -380,18 +378,17 @@ public class VectoryCheck : MonoBehaviour
         operateVertexList.Clear();
         for (int i = 0; i < arrOpreate.Length; i++)
         {
-            List<Vector3> sqareVertexlist = arrOpreate[i].GetComponent<UIDragCommon>().GetPlaneVertexList();
-            for (int j = 0; j < sqareVertexlist.Count; j++)
+            List<Vector3> squareVertexList = arrOpreate[i].GetComponent<UIDragCommon>().GetPlaneVertexList();
+            for (int j = 0; j < squareVertexList.Count; j++)
             {
-                Vector3 tempTargetCheck = Vector3.one;
-                tempTargetCheck = operateVertexList.Find(p => Vector3.Distance(p, sqareVertexlist[j]) < 9.0f);
-                if (operateVertexList.Exists(p => Vector3.Distance(p, sqareVertexlist[j]) < 9.0f))
+                Vector3 matchedVertex = operateVertexList.Find(p => Vector3.Distance(p, squareVertexList[j]) < 9.0f);
+                if (operateVertexList.Exists(p => Vector3.Distance(p, squareVertexList[j]) < 9.0f))
                 {
-                    operateVertexList.Remove(tempTargetCheck);
+                    operateVertexList.Remove(matchedVertex);
                 }
                 else
                 {
-                    operateVertexList.Add(sqareVertexlist[j]);
+                    operateVertexList.Add(squareVertexList[j]);
                 }
             }
         }
@@ -404,7 +401,7 @@ public class VectoryCheck : MonoBehaviour
 
         for (int i = 1; i < operateVertexList.Count; i++)
         {
-            if (Vector3.Distance((operateVertexList[i] - operateVertexList[0]), (targetVertexList[i] - targetVertexList[0])) > 20.0f)
+            if (Vector3.Distance(operateVertexList[i] - operateVertexList[0], targetVertexList[i] - targetVertexList[0]) > 20.0f)
             {
                 return false;
             }
@@ -419,24 +416,24 @@ public class VectoryCheck : MonoBehaviour
     {
         if (NewCheckIsVectory())
         {
-            RememberDate();
+            RememberData();
             UIRoot.Instance.vectoryObj.SetActive(true);
             PlayerPrefs.SetInt("Game_Coins", (PlayerPrefs.GetInt("Game_Coins", 0) + 10));
             UnityCallSDK.UnitySendMessage("9", GameController.Instance.currentLevel.ToString(), "game_progress", UnityCallSDK.Instance.totalTime.ToString());
             int rightTime = UnityCallSDK.Instance.totalTime;
 
-            if (languageDaga.id != 4002)
+            if (victoryTimeLanguage.id != 4002)
             {
-                UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, 4002, ref languageDaga);
+                UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, 4002, ref victoryTimeLanguage);
             }
 
             if (UnityCallSDK.Instance.isEnglish)
             {
-                UIRoot.Instance.vectoryTime.text = languageDaga.english + "：" + (rightTime / 60).ToString().PadLeft(2, '0') + ":" + (rightTime % 60).ToString().PadLeft(2, '0');
+                UIRoot.Instance.vectoryTime.text = victoryTimeLanguage.english + "：" + (rightTime / 60).ToString().PadLeft(2, '0') + ":" + (rightTime % 60).ToString().PadLeft(2, '0');
             }
             else
             {
-                UIRoot.Instance.vectoryTime.text = languageDaga.china + "：" + (rightTime / 60).ToString().PadLeft(2, '0') + ":" + (rightTime % 60).ToString().PadLeft(2, '0');
+                UIRoot.Instance.vectoryTime.text = victoryTimeLanguage.china + "：" + (rightTime / 60).ToString().PadLeft(2, '0') + ":" + (rightTime % 60).ToString().PadLeft(2, '0');
             }
 
 
@@ -608,23 +605,23 @@ public class VectoryCheck : MonoBehaviour
         UIRoot.Instance.vectoryObj.SetActive(true);
         UnityCallSDK.UnitySendMessage("9", GameController.Instance.currentLevel.ToString(), "game_progress", UnityCallSDK.Instance.totalTime.ToString());
 
-        RememberDate();
+        RememberData();
         UIRoot.Instance.vectoryObj.SetActive(true);
         PlayerPrefs.SetInt("Game_Coins", (PlayerPrefs.GetInt("Game_Coins", 0) + 10));
 
         int rightTime = UnityCallSDK.Instance.totalTime;
-        if (languageDaga.id != 4002)
+        if (victoryTimeLanguage.id != 4002)
         {
-            UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, 4002, ref languageDaga);
+            UnityCallSDK.Instance.allXmlData.GetXmlData(ConfigFilesName.Language, 4002, ref victoryTimeLanguage);
         }
 
         if (UnityCallSDK.Instance.isEnglish)
         {
-            UIRoot.Instance.vectoryTime.text = languageDaga.english + "：" + (rightTime / 60).ToString().PadLeft(2, '0') + ":" + (rightTime % 60).ToString().PadLeft(2, '0');
+            UIRoot.Instance.vectoryTime.text = victoryTimeLanguage.english + "：" + (rightTime / 60).ToString().PadLeft(2, '0') + ":" + (rightTime % 60).ToString().PadLeft(2, '0');
         }
         else
         {
-            UIRoot.Instance.vectoryTime.text = languageDaga.china + "：" + (rightTime / 60).ToString().PadLeft(2, '0') + ":" + (rightTime % 60).ToString().PadLeft(2, '0');
+            UIRoot.Instance.vectoryTime.text = victoryTimeLanguage.china + "：" + (rightTime / 60).ToString().PadLeft(2, '0') + ":" + (rightTime % 60).ToString().PadLeft(2, '0');
         }
     }
 
@@ -746,10 +743,8 @@ public class VectoryCheck : MonoBehaviour
 
     public void PassLevelBackReStoreData()
     {
-        RememberDate();
-        int tempLevelData = PlayerPrefs.GetInt(GameController.Instance.currentLevel.ToString(), 0);
-        int tempLevel = GameController.Instance.currentLevel;
-       
+        RememberData();
+        int bestTime = PlayerPrefs.GetInt(GameController.Instance.currentLevel.ToString(), 0);
 
         if (languageData.id != 1007)
         {
@@ -758,9 +753,9 @@ public class VectoryCheck : MonoBehaviour
 
         useLanguage = UnityCallSDK.Instance.isEnglish ? languageData.english : languageData.china;
 
-        if (tempLevelData > 0)
+        if (bestTime > 0)
         {
-            UIRoot.Instance.selectTimeLevel.text = useLanguage + "：" + (tempLevelData / 60).ToString().PadLeft(2, '0') + ":" + (tempLevelData % 60).ToString().PadLeft(2, '0');
+            UIRoot.Instance.selectTimeLevel.text = useLanguage + "：" + (bestTime / 60).ToString().PadLeft(2, '0') + ":" + (bestTime % 60).ToString().PadLeft(2, '0');
         }
         else
         {
@@ -770,7 +765,7 @@ public class VectoryCheck : MonoBehaviour
 
     public bool IsSave = true;
 
-    private void RememberDate()
+    private void RememberData()
     {
         int currLevel = GameController.Instance.currentLevel;
         UnityCallSDK.Instance.PauseJishi();
@@ -787,15 +782,13 @@ public class VectoryCheck : MonoBehaviour
             PlayerPrefs.SetInt(GameController.Instance.currentLevel.ToString(), UnityCallSDK.Instance.totalTime);
         }
 
-        PlayerPrefs.SetInt("lock" + ((GameController.Instance.currentLevel + 1)), 1);
+        PlayerPrefs.SetInt("lock" + (GameController.Instance.currentLevel + 1), 1);
 
         //玩家 进度达到这一关 解锁这一章节
         int tempCurr = GameController.Instance.currentLevel;
-        string isOpenChapter;
+        string chapterLockKey = "zhangjieLock" + ((tempCurr / 90) + 1);
 
-        isOpenChapter = "zhangjieLock" + ((tempCurr / 90) + 1);
-
-        PlayerPrefs.SetInt(isOpenChapter, 1);
+        PlayerPrefs.SetInt(chapterLockKey, 1);
 
         if (tempCurr > 360)
         {

@@ -21,8 +21,8 @@ public class UIMainPanel : MonoBehaviour
     {
         start.onClick.AddListener(StartGame);
         about.onClick.AddListener(AboutGame); 
-        string id = UnityCallSDK.U3dCallSDKReturnString("902")[0];
-        m_More.SetActive(id == "1");
+        string moreGameState = UnityCallSDK.U3dCallSDKReturnString(ADsID.GengDuoJingCai)[0];
+        m_More.SetActive(moreGameState == "1");
     }
 
     void StartGame()
@@ -52,24 +52,24 @@ public class UIMainPanel : MonoBehaviour
     void MoveToNewLevel()
     { 
         Debug.Log( "跳转到指定" +UnityCallSDK.Instance._zhangJie+ " 章节 ") ;  
-        int isPass = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie.ToString(), 1);
-        isPass -= 15;
-        if (isPass < 0)
+        int startLevel = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie.ToString(), 1);
+        startLevel -= 15;
+        if (startLevel < 0)
         {
-            isPass += 90; 
+            startLevel += 90; 
         }
          
-        if (isPass == 0)
+        if (startLevel == 0)
         {
-            isPass = 1;
+            startLevel = 1;
         }
         var circleButtonMenu = SingletonMono<UIRoot>.Instance.selectPanel._circleMenu;
-        circleButtonMenu.SelectedItem.GetComponent<SelectLevelItem>()._currentLevel = isPass;
+        circleButtonMenu.SelectedItem.GetComponent<SelectLevelItem>()._currentLevel = startLevel;
         circleButtonMenu.hisID = -1;
         circleButtonMenu.UpdateNumByItem(circleButtonMenu.SelectedItem.GetComponent<SelectLevelItem>());
-        int id = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie.ToString(), 0) + 1;
-        Debug.Log("跳转到指定" + UnityCallSDK.Instance._zhangJie + " 章节 "+ id +"关卡");
-        UnityCallSDK.Instance.StartCoroutine(SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.JumpToNum(id));
+        int nextLevel = PlayerPrefs.GetInt("max" + UnityCallSDK.Instance._zhangJie.ToString(), 0) + 1;
+        Debug.Log("跳转到指定" + UnityCallSDK.Instance._zhangJie + " 章节 "+ nextLevel +"关卡");
+        UnityCallSDK.Instance.StartCoroutine(SingletonMono<UIRoot>.Instance.selectPanel._circleMenu.JumpToNum(nextLevel));
          
     }
 
@@ -114,8 +114,8 @@ public class UIMainPanel : MonoBehaviour
         UnityCallSDK.Instance.CloseBanner();
 
         // 声音的灰色 和 正常状态
-        int id = PlayerPrefs.GetInt("Voice", 0);
-        if (id == 0)
+        int voiceState = PlayerPrefs.GetInt("Voice", 0);
+        if (voiceState == 0)
         {
             _voiceOpen.SetActive(true);
             _voiceClose.SetActive(false);
@@ -210,7 +210,7 @@ public class UIMainPanel : MonoBehaviour
 
     public void MoreGame()
     {
-        UnityCallSDK.U3dCallSDK("902");
+        UnityCallSDK.U3dCallSDK(ADsID.GengDuoJingCai);
     }
 
     #endregion
